@@ -25,7 +25,7 @@ public class LorlenoUtils
                 {
                     using (CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write))
                     {
-                        cs.Write(inputBytes);
+                        cs.Write(inputBytes, 0, inputBytes.Length);
                         cs.FlushFinalBlock();
                         return Convert.ToBase64String(ms.ToArray());
                     }
@@ -51,7 +51,7 @@ public class LorlenoUtils
                 {
                     using (CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Write))
                     {
-                        cs.Write(inputByteArray);
+                        cs.Write(inputByteArray, 0, inputByteArray.Length);
                         cs.FlushFinalBlock();
                         return Encoding.UTF8.GetString(ms.ToArray());
                     }

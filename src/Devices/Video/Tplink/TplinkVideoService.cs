@@ -108,10 +108,29 @@ namespace GaltaTra.Devices.Video.Tplink
             SDKPlayerHandleMouseEvent(config.PlayerHandle, 1, 0, 0, 0);
         }
 
+        /// <summary>
+        /// Stops the preview and removes the entry, so the next RealPlayAsync builds a fresh config.
+        /// </summary>
+        public void Close(VideoOptions option)
+        {
+            var config = GetConfig(option);
+            if (config == null)
+            {
+                return;
+            }
+            if (config.PlayerHandle != IntPtr.Zero)
+            {
+                //结束预览
+                SDKPlayerStopPreview(config.PlayerHandle);
+                Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】停止预览");
+            }
+            _configs.TryRemove($"{option.IPAddress}:{option.Channel}", out _);
+        }
+
         private void InitSDK()
         {
             // The SDK reports success as 0 here, matching OK_CODE.
-            _loaded = SDKAppReqStart(null, 0, 1) == OK_CODE;
+            _loaded = SDKAppReqStart(null, IntPtr.Zero, 1) == OK_CODE;
             if (!_loaded)
             {
                 Logger.LogError("TPLink视频设备启动app context失败");
@@ -211,7 +230,7 @@ namespace GaltaTra.Devices.Video.Tplink
                 return;
             }
             _configs.Clear();
-            SDKAppReqStop(null, 0, 1);
+            SDKAppReqStop(null, IntPtr.Zero, 1);
             _loaded = false;
             Logger.LogInformation("TPLink视频设备卸载成功");
         }
