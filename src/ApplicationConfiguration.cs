@@ -10,7 +10,6 @@ namespace GaltaTra
             Application.EnableVisualStyles();
             // These settings must be applied before any window is created.
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
         }
     }
 }

@@ -102,7 +102,7 @@ namespace GaltaTra
             user.Id = "00000000-0000-0000-0000-000000000001";
             user.RealName = "admin";
             GlobalConsts.CurrentUser = user;
-            GlobalConsts.Permissions = "角色管理,用户管理,物料管理,单位管理,未完成信息修改,已完成信息修改,称重删除,手工补票,段落管理,修改称重段落,请检管理,系统配置".Split(',', StringSplitOptions.RemoveEmptyEntries).ToList();
+            GlobalConsts.Permissions = "角色管理,用户管理,物料管理,单位管理,未完成信息修改,已完成信息修改,称重删除,手工补票,段落管理,修改称重段落,请检管理,系统配置".Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using Dapper;
-using GemBox.Spreadsheet;
 using GaltaTra.Core;
 using GaltaTra.Services;
 using Microsoft.Data.Sqlite;

@@ -52,9 +52,9 @@ public partial class FrmReceivingByMaterial : Form
         var syntax = builder.AddTemplate(@"SELECT Material, Kind, COUNT(1) Count,
                             ROUND(SUM(GrossWeight), 2) GrossWeight, ROUND(SUM(TareWeight), 2) TareWeight, 
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
-                            ROUND(SUM(fahuozhongliang), 2) DeliveryWeight, ROUND(SUM(Volume), 2) Volume
+                            ROUND(SUM(DeliveryWeight), 2) DeliveryWeight, ROUND(SUM(Volume), 2) Volume
                             FROM Weighing /**where**/ /**groupby**/ /**orderby**/");
-        using var conn = new SqliteConnection(GlobalConsts.ConnectionStr);
+        using var conn = new SqliteConnection(GlobalConsts.ConnectionString);
         var source = conn.Query<DataByMaterial>(syntax.RawSql, syntax.Parameters).ToList();
         if (source.Any())
         {

@@ -97,7 +97,7 @@ namespace GaltaTra.Report
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
                             ROUND(SUM(DeliveryWeight), 2) DeliveryWeight, ROUND(SUM(Volume), 2) Volume
                             FROM Weighing /**where**/ /**groupby**/ /**orderby**/");
-            using (var conn = new SqliteConnection(DataBaseHelper.ConnectionStr))
+            using (var conn = new SqliteConnection(GlobalConsts.ConnectionString))
             {
                 // Dapper maps each column alias onto the DataByUnit property of the same name.
                 var source = conn.Query<DataByUnit>(template.RawSql, template.Parameters).ToList();

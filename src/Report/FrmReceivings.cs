@@ -1,5 +1,4 @@
 using Dapper;
-using EPPlus.Extends;
 using GaltaTra.Core;
 using GaltaTra.Services;
 using GaltaTra.Weight;

@@ -1,7 +1,6 @@
 using GaltaTra.Core;
 using GaltaTra.Devices.Video;
 using GaltaTra.Instruments;
-using GaltaTra.UserControl;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -172,7 +171,7 @@ public partial class FrmConfig : Form
         };
         // Names are split on commas, with empty entries and exact duplicates removed. Spaces
         // around each name are kept, so "a, b" yields "a" and " b".
-        _appConfig.UserNames = txtUserNames.Text.Trim().Split(',', StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
+        _appConfig.UserNames = txtUserNames.Text.Trim().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToList();
 
         ConfigHelper.WriteConfig(_appConfig);
         // The in-memory copy is replaced only after the file write returns.

@@ -1,6 +1,5 @@
 using Dapper;
 using GaltaTra.Core;
-using GaltaTra.Extensions;
 using Mds.Models;
 using GaltaTra.Properties;
 using GaltaTra.Services;

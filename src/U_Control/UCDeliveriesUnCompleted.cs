@@ -73,7 +73,7 @@ public partial class UCDeliveriesUnCompleted : UserControl
     public void BindSource()
     {
         // Lists outbound records only, newest first weighing at the top.
-        var list = _weighingTempService.GetList(new { Direction = "出库物料" }, where: "WHERE Direction = @Direction",
+        var list = _weighingTempService.GetList(new { Direction = "出库物料" }, condition: "WHERE Direction = @Direction",
             orderby: "ORDER BY WeightTime DESC");
 
         gridMain.DataSource = list;

@@ -95,7 +95,7 @@ public partial class UCPlateNumber : UserControl
 
     private void FetchSource()
     {
-        _vehicleSource = _vehicleService.GetList(new { Enabled = "启用" }, where: "WHERE Enabled = @Enabled", orderby: "ORDER BY PlateNumber").ToList();
+        _vehicleSource = _vehicleService.GetList(new { Enabled = "启用" }, condition: "WHERE Enabled = @Enabled", orderby: "ORDER BY PlateNumber").ToList();
     }
 
     private void BindSource()
@@ -124,7 +124,7 @@ public partial class UCPlateNumber : UserControl
         Vehicle = new Vehicle { PlateNumber = plateNumber };
 
         // A pending record takes precedence, so no preset tare is applied in that case.
-        var temp = _weighingTempService.Get(new { PlateNumber = plateNumber }, where: "WHERE PlateNumber = @PlateNumber");
+        var temp = _weighingTempService.Get(new { PlateNumber = plateNumber }, condition: "WHERE PlateNumber = @PlateNumber");
         if (temp != null)
         {
             OnSelectWeighingTempPlateNumber?.Invoke(temp);

@@ -3,7 +3,6 @@ using GaltaTra.Core;
 using Devices.TrafficLights;
 using Mds.Models;
 using GaltaTra.Services;
-using Dapper.SqlBuilder;
 using GaltaTra.Weight;
 using GaltaTra.Weight.MaterialChecker;
 

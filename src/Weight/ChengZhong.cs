@@ -44,11 +44,11 @@ public partial class ChengZhong : Form {
         ucWeighingForm.LoadDevices();
         ucWeighingForm.SuccessWeighingTemp += model => {
             // Any direction other than "入库物料" falls into the outgoing list.
-            ucWeighingList.RefreshList(model.Direction == "入库物料" ? ListCategory.Temp_In : ListCategory.Temp_Out);
+            ucWeighingList.RefreshList(model.Direction == "入库物料" ? ListCategory.ReceivingsUnCompleted : ListCategory.DeliveriesUnCompleted);
             ucWeighingDisplay.Bind();
         };
         ucWeighingForm.SuccessWeighing += model => {
-            ucWeighingList.RefreshList(model.Direction == "入库物料" ? ListCategory.Completed_In : ListCategory.Completed_Out);
+            ucWeighingList.RefreshList(model.Direction == "入库物料" ? ListCategory.ReceivingsCompleted : ListCategory.DeliveriesCompleted);
             ucWeighingDisplay.Bind();
             // Empty paths clear both captured images once a weighing is finished.
             ucVideo.LoadImage("", "");

@@ -435,7 +435,6 @@ public class FrmEditReceivingCompleted: Form
             txtPlateNumber.Size = new Size(195, 29);
             txtPlateNumber.TabIndex = 0;
             // btnPlateNumber
-            btnPlateNumber.DialogResult = DialogResult.Cancel;
             btnPlateNumber.Location = new Point(317, 27);
             btnPlateNumber.Name = "btnPlateNumber";
             btnPlateNumber.Size = new Size(83, 33);
