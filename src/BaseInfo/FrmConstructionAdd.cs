@@ -33,9 +33,9 @@ namespace GaltaTra.BaseInfo
 
         private void BindParts()
         {
-            // Pavement maps to the cement-stabilized layer, every other category to the asphalt
+            // Stabily maps to the cement-stabilized layer, every other category to the asphalt
             // layer.
-            string categoryName = _projectCategory == ProjectCategory.Pavement ? "水稳层" : "沥青层";
+            string categoryName = _projectCategory == ProjectCategory.Stabily ? "水稳层" : "沥青层";
             // Self-join: lists enabled child parts of the parent named by category, in their set
             // order.
             string sql = "SELECT A.Id, A.Name FROM Parts A " +

@@ -48,7 +48,7 @@ namespace GaltaTra.BaseInfo
         private void BindParts()
         {
             // Same layer mapping as the add form; keep both in step.
-            string categoryName = _projectCategory == ProjectCategory.Pavement ? "水稳层" : "沥青层";
+            string categoryName = _projectCategory == ProjectCategory.Stabily ? "水稳层" : "沥青层";
             string sql = "SELECT A.Id, A.Name FROM Parts A " +
                          "INNER JOIN Parts B ON A.Parent = B.Id " +
                          "WHERE B.Name = @Category AND A.Enabled = @Enabled " +

@@ -35,10 +35,10 @@ public partial class FrmMaterials : Form
 
         // Index 0 is "所有物料", which adds no Direction filter, so every material is listed at start.
         cmbMaterialDirection.SelectedIndex = 0;
-        // Binding materials raises SelectionChanged, so BindKinds runs here against whatever is in
-        // _allKinds at that moment.
-        BindMaterials();
+        // Binding materials raises SelectionChanged, so BindKinds runs here: the kinds are loaded
+        // first.
         FetchKinds();
+        BindMaterials();
     }
 
     /// <summary>
@@ -101,8 +101,8 @@ public partial class FrmMaterials : Form
     /// </summary>
     private void Query()
     {
-        BindMaterials();
         FetchKinds();
+        BindMaterials();
     }
 
     /// <summary>

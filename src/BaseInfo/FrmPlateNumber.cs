@@ -87,7 +87,7 @@ namespace GaltaTra.BaseInfo
             // one button per character, 31 in all here.
             var provinces =
                 _provinces.Values
-                .SelectMany(m => m.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                .SelectMany(m => m.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
                 .OrderBy(m => m)
                 .ToList();
 

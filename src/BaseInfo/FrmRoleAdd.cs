@@ -61,7 +61,7 @@ namespace GaltaTra.BaseInfo
             // gets stored.
             string modules = "角色管理,用户管理,物料管理,单位管理,未完成信息修改,已完成信息修改,称重删除,手工补票,段落管理,修改称重段落,请检管理,系统配置";
 
-            foreach (var module in modules.Split(',', StringSplitOptions.RemoveEmptyEntries))
+            foreach (var module in modules.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 listPermissions.Items.Add(module);
             }

@@ -66,7 +66,7 @@ public partial class FrmUserAdd: Form
             RealName = txtRealName.Text.Trim(),
             LoginName = txtLoginName.Text.Trim(),
             // 加密密码
-            Password = LorlenoUtils.Encrypt(txtPassword.Text.Trim(), "<CRYPT_KEY>"),
+            Password = LorlenoUtils.Encrypt(txtPassword.Text.Trim(), "CHANGEME"),
             Role = cmbRole.Text
         };
         if (_userService.Insert(entity))

@@ -80,7 +80,7 @@ public partial class FrmSetPart : Form {
                  " ORDER BY DATETIME(Date)";
     var data = GetPartViewModelFromDB(sql,
       new {
-        Category  = ProjectCategory.SemiArid,
+        Category  = ProjectCategory.Stabily,
         StartDate = pickerStart.Value.Date,
         EndDate   = pickerEnd.Value.Date.AddDays(1).AddSeconds(-1),
       });
@@ -90,7 +90,7 @@ public partial class FrmSetPart : Form {
 
     var data2 = GetPartViewModelFromDB(sql,
       new {
-        Category  = ProjectCategory.BitumenStabilized,
+        Category  = ProjectCategory.Asphalt,
         StartDate = pickerStart.Value.Date,
         EndDate   = pickerEnd.Value.Date.AddDays(1).AddSeconds(-1),
       });
