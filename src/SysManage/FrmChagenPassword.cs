@@ -26,7 +26,7 @@ namespace GaltaTra.SysManage
                 return;
             }
             var originPassword = GlobalConsts.CurrentUser.Password;
-            GlobalConsts.CurrentUser.Password = LorlenoUtils.Encrypt(txtPassword.Text.Trim(), "XXXXXXXX");
+            GlobalConsts.CurrentUser.Password = LorlenoUtils.Encrypt(txtPassword.Text.Trim(), "CHANGEME");
             if (_userService.Update(GlobalConsts.CurrentUser, "WHERE Id = @Id"))
             {
                 LorlenoUtils.ShowInfoMessage("密码修改成功，下次登录生效!");
@@ -67,7 +67,7 @@ namespace GaltaTra.SysManage
                 LorlenoUtils.ShowWarnMessage("密码与密码确认不一致!");
                 return false;
             }
-            if (GlobalConsts.CurrentUser.Password != LorlenoUtils.Encrypt(txtOriginPassword.Text.Trim(), "XXXXXXXX"))
+            if (GlobalConsts.CurrentUser.Password != LorlenoUtils.Encrypt(txtOriginPassword.Text.Trim(), "CHANGEME"))
             {
                 LorlenoUtils.ShowInfoMessage("原始密码错误!");
                 return false;
