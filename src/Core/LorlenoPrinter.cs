@@ -141,7 +141,7 @@ public class LorlenoPrinter
                             GROUP BY PileNo";
             using (SqliteConnection dbConnection = new SqliteConnection("Data Source=mds.db;Password=<db-password>"))
             {
-                var query = dbConnection.Query(sql, new { Id = data.PileNo, Time = data.GrossWeightTime });
+                var query = dbConnection.Query(sql, new { Id = data.PileNo, Time = data.GrossWeightTime }).Cast<IDictionary<string, object>>();
                 return query.Any() ? $"{query.First()["Count"]}车{query.First()["Amount"]}吨" : string.Empty;
             }
         });
