@@ -15,13 +15,6 @@ public class PrinterTests : InTempFolder
 
     public PrinterTests()
     {
-        // The program reads its templates from Template/ in the working folder.
-        var templates = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template");
-        Directory.CreateDirectory("Template");
-        foreach (var file in Directory.GetFiles(templates))
-        {
-            File.Copy(file, Path.Combine("Template", Path.GetFileName(file)));
-        }
         File.WriteAllText("appsettings.json", @"{""client"": {""customerName"": ""某某项目部"", ""location"": ""一号站"", ""poundRoom"": ""东磅房""},
             ""remote"": {""remoteUrl"": ""127.0.0.1""}}");
         GlobalConsts.AppConfig = ConfigHelper.LoadConfig();

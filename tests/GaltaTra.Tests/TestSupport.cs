@@ -20,6 +20,13 @@ public abstract class InTempFolder : IDisposable
         Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
         Directory.CreateDirectory(Folder);
         Directory.SetCurrentDirectory(Folder);
+        // The program reads its templates from Template/ in the working folder (LorlenoPrinter
+        // loads them once, whichever test prints first).
+        Directory.CreateDirectory("Template");
+        foreach (var file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template")))
+        {
+            File.Copy(file, Path.Combine("Template", Path.GetFileName(file)));
+        }
         if (migrate)
         {
             VersionUpdate.DatabaseMigration();
