@@ -9,6 +9,6 @@ namespace GaltaTra.Devices.Scans
 
         void Close();
 
-        void Scan(string fileName);
+        bool Scan(string fileName);
     }
 }

@@ -19,19 +19,21 @@ namespace GaltaTra.Devices.Scans.Eloam
         /// <summary>
         /// 拍照并保存到指定文件
         /// </summary>
-        public void Scan(string fileName)
+        public bool Scan(string fileName)
         {
             var imageHandle = EloamSDK.EloamVideo_CreateImage(_videoHandle, 0, _viewHandle);
             if (imageHandle == IntPtr.Zero)
             {
                 Logger.LogError("高拍仪拍照失败");
-                return;
+                return false;
             }
-            if (EloamSDK.EloamImage_Save(imageHandle, fileName) != OK_CODE)
+            var result = EloamSDK.EloamImage_Save(imageHandle, fileName) == OK_CODE;
+            if (!result)
             {
                 Logger.LogError($"高拍仪保存图片失败 {fileName}");
             }
             EloamSDK.EloamImage_Release(imageHandle);
+            return result;
         }
     }
 }
