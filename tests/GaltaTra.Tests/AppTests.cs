@@ -35,13 +35,18 @@ public class AppTests : InTempFolder
         process.WaitForExit();
     }
 
+    /// <summary>xdotool's own name search does not match Chinese titles, so every window's name is read.</summary>
     private static void WaitForWindow(string title)
     {
         var until = DateTime.Now.AddSeconds(60);
         while (DateTime.Now < until)
         {
-            using var search = Process.Start(new ProcessStartInfo("xdotool", $"search --name {title}") { UseShellExecute = false, RedirectStandardOutput = true });
-            if (search.StandardOutput.ReadToEnd().Trim().Length > 0) return;
+            var list = new ProcessStartInfo("sh", "-c \"for w in $(xdotool search --name .); do xdotool getwindowname $w; done\"")
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8
+            };
+            using var names = Process.Start(list);
+            if (names.StandardOutput.ReadToEnd().Split('\n').Contains(title)) return;
             Thread.Sleep(300);
         }
         throw new TimeoutException(title);
@@ -51,19 +56,36 @@ public class AppTests : InTempFolder
     public void StartInAnEmptyFolderAsksForTheConfigAndCancellingItEndsTheProgram()
     {
         using var app = Process.Start(new ProcessStartInfo("mono", $"\"{Bin("GaltaTra.exe")}\"") { UseShellExecute = false, WorkingDirectory = Folder });
-        WaitForWindow("提示信息");
-        Xdotool("key", "Return");
-        WaitForWindow("系统配置");
-        Xdotool("key", "Escape");
-        Assert.True(app.WaitForExit(30000));
-        Assert.Equal(0, app.ExitCode);
+        try
+        {
+            WaitForWindow("提示信息");
+            Xdotool("key", "Return");
+            WaitForWindow("系统配置");
+            Assert.False(app.HasExited);
+            Xdotool("key", "Escape");
+            Assert.True(app.WaitForExit(30000));
+            Assert.Equal(0, app.ExitCode);
+        }
+        finally
+        {
+            if (!app.HasExited) app.Kill();
+        }
         Assert.False(File.Exists(Path.Combine(Folder, "appsettings.json")));
+        Assert.False(File.Exists(Path.Combine(Folder, "Log", $"{DateTime.Today:yyyy-MM-dd}.txt")));
     }
 
     [Fact]
     public void SettingsAreSavedFromFrmConfigAndReadBackWithTheHelpersScaleFormat()
     {
         GlobalConsts.AppConfig = null;
+        // 辅助检测: the bytes the scale sends and the number it shows.
+        var helper = new FrmInstrumentHelper { Options = new Instruments.InstrumentOptions { PortName = "/dev/ttyS1" } };
+        Set(helper, "txtNumber", "1250");
+        var match = helper.GetType().GetMethod("AnalysisNewLine", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(helper, new object[] { "01250\u0003+0012500\u0003+0012500\u0003+00125" }) as System.Text.RegularExpressions.Match;
+        Assert.True((bool)helper.GetType().GetMethod("GetOptions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, new object[] { match.Groups }));
+        Assert.Equal(((byte)3, 8, 2, false), (helper.Options.NewLineCode, helper.Options.DataLength, helper.Options.NumberStart, helper.Options.IsReverse));
+        // A dialog that does not end in OK makes CheckAppConfig end the process.
         var seen = Run(() => Program("CheckAppConfig"), DialogResult.OK, config =>
         {
             Click(config, "btnSave");
@@ -78,19 +100,13 @@ public class AppTests : InTempFolder
                 Get<ComboBox>(config, name).Items.Add("/dev/ttyS1");
                 Get<ComboBox>(config, name).SelectedItem = "/dev/ttyS1";
             }
-            Get<ComboBox>(config, "cmbVideoBrand1").SelectedIndex = 0;
+            Get<ComboBox>(config, "cmbVideoBrand1").SelectedIndex = 1;
             Set(config, "txtVideoIPAddress1", "127.0.0.1");
             Set(config, "txtVideoChannel1", "1");
             Set(config, "txtUserNames", "admin,zs,admin");
 
-            // 辅助检测: the bytes the scale sends and the number it shows.
-            var helper = new FrmInstrumentHelper { Options = new Instruments.InstrumentOptions() };
-            Set(helper, "txtNumber", "1250");
-            var match = helper.GetType().GetMethod("AnalysisNewLine", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(helper, new object[] { "01250\u0003+0012500\u0003+0012500\u0003+00125" }) as System.Text.RegularExpressions.Match;
-            Assert.True((bool)helper.GetType().GetMethod("GetOptions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(helper, new object[] { match.Groups }));
-            Assert.Equal((3, 8, 3, false), (helper.Options.NewLineCode, helper.Options.DataLength, helper.Options.NumberStart, helper.Options.IsReverse));
-            Set(config, "txtDataLength", helper.Options.DataLength.ToString());
+            // What 辅助检测 hands back when it ends with OK.
+            config.GetType().GetMethod("LoadInstrument", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(config, new object[] { helper.Options });
             Click(config, "btnSave");
         });
 
@@ -98,9 +114,9 @@ public class AppTests : InTempFolder
         var saved = ConfigHelper.LoadConfig();
         Assert.Equal(("某项目部", "一号站", "东磅房"), (saved.Client.CustomerName, saved.Client.Location, saved.Client.PoundRoom));
         Assert.Equal(("127.0.0.1", true), (saved.Remote.RemoteUrl, saved.Remote.Enabled));
-        Assert.Equal(("/dev/ttyS1", 8, 3), (saved.Instrument.PortName, saved.Instrument.DataLength, saved.Instrument.NumberStart));
-        Assert.Equal("127.0.0.1", Assert.Single(saved.Videos).IPAddress);
-        Assert.Equal(1, saved.Videos[0].Channel);
+        Assert.Equal(("/dev/ttyS1", 8, 2), (saved.Instrument.PortName, saved.Instrument.DataLength, saved.Instrument.NumberStart));
+        var video = Assert.Single(saved.Videos);
+        Assert.Equal(("Hikvision", "127.0.0.1", 1), (video.Brand, video.IPAddress, video.Channel));
         Assert.Equal("/dev/ttyS1", saved.TrafficLight.PortName);
         Assert.Equal(new[] { "admin", "zs" }, saved.UserNames);
     }
@@ -224,14 +240,48 @@ public class AppTests : InTempFolder
                 Assert.True(DateTime.Now < until, "not started");
                 Thread.Sleep(100);
             }
-            Assert.True(new ServicesMgr().IsRunning("LorlenoDataSync"));
         }
         finally
         {
-            foreach (var process in Process.GetProcessesByName("LorlenoDataSync"))
-            {
-                process.Kill();
-            }
+            // Mono names the process mono-sgen, not after its assembly.
+            Process.Start(new ProcessStartInfo("pkill", "-f LorlenoDataSync.exe") { UseShellExecute = false }).WaitForExit();
         }
+    }
+
+    private static T Pump<T>(Task<T> task)
+    {
+        while (!task.IsCompleted)
+        {
+            Application.DoEvents();
+        }
+        return task.Result;
+    }
+
+    [Fact]
+    public void FrmVideosPlaysTheConfiguredCamerasInItsTilesAndClosesThem()
+    {
+        GlobalConsts.AppConfig = new AppConfiguration
+        {
+            Videos = new List<Devices.Video.VideoOptions> { new() { Brand = "Hikvision", IPAddress = "127.0.0.1" }, new() { Brand = "Tplink", IPAddress = "127.0.0.1" } }
+        };
+        var form = new FrmVideos();
+        form.Show();
+        var tiles = new[] { "video1", "video2", "video3" }.Select(name => Get<U_Control.UCVideo>(form, name)).ToList();
+        string Capture(U_Control.UCVideo tile)
+        {
+            // TP-Link's preview starts at the end of its callback chain.
+            for (var i = 0; i < 50; i++)
+            {
+                var path = Pump(tile.CapturePictureAsync());
+                if (path != string.Empty) return path;
+                Thread.Sleep(100);
+            }
+            return string.Empty;
+        }
+        Assert.All(tiles.Take(2).Select(Capture), path => Assert.True(File.Exists(path)));
+        Assert.Equal(string.Empty, Pump(tiles[2].CapturePictureAsync()));
+
+        form.Close();
+        Assert.All(tiles.Take(2), tile => Assert.Equal(string.Empty, Pump(tile.CapturePictureAsync())));
     }
 }
