@@ -275,6 +275,7 @@ public class AppTests : InTempFolder
                 var path = Pump(tile.CapturePictureAsync());
                 if (path != string.Empty) return path;
                 Thread.Sleep(100);
+                Application.DoEvents();
             }
             return string.Empty;
         }
