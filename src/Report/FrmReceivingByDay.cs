@@ -34,10 +34,10 @@ public partial class FrmReceivingByDay: Form
 
         using var conn = new SqliteConnection("Data Source=mds.db;Password=YOUR_DB_PASSWORD");
         var data = conn.Query<DataByDay>(template.RawSql, template.Parameters).ToList();
-        // An empty result only shows a message; the export still goes on and produces a workbook
-        // with just headers and the signature row.
+        // An empty result only shows a message; nothing is exported.
         if (!data.Any()) {
             LorlenoUtils.ShowInfoMessage("没有数据。");
+            return;
         }
 
         using var package = new OfficeOpenXml.ExcelPackage(new FileInfo("Template/日结报表.xlsx"));
@@ -46,12 +46,10 @@ public partial class FrmReceivingByDay: Form
         worksheet.Cells["A2"].Value = $"报表时间：{timeDay.Value:yyyy-MM-dd}";
         // Only six of the nine queried columns are written, in columns A to F, starting at row 4.
         worksheet.AddObjects(4, data, e => e.Unit, e => e.Material, e => e.Kind, e => e.Count, e => e.NetWeight, e => e.DeductWeight);
-        // The signature row goes directly below the last data row (row 4 + count); with no data it
-        // lands on row 4 itself.
+        // The signature row goes directly below the last data row (row 4 + count).
         worksheet.Cells[$"A{4 + data.Count}:F{4 + data.Count}"].Merge = true;
         worksheet.Cells[$"A{4 + data.Count}"].Value = $"制表人：{GlobalConsts.CurrentUser.RealName}    制表时间：{DateTime.Now:yyyy-MM-dd HH:mm}";
-        // Borders cover rows 4 to 3 + count only, so the signature row stays unbordered. When
-        // count is 0 the range is backwards (A4:F3).
+        // Borders cover rows 4 to 3 + count only, so the signature row stays unbordered.
         worksheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Left.Style = ExcelBorderStyle.Thin;
         worksheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Right.Style = ExcelBorderStyle.Thin;
         worksheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
