@@ -6,6 +6,12 @@ namespace Mds.Models
     public abstract class Entity
     {
         public string Id { get; set; }
+
+        /// <summary>
+        /// A list's blank entry (a new entity with no name) shows as empty text; Mono's combo boxes
+        /// show an item's ToString when its display member is null.
+        /// </summary>
+        public override string ToString() => string.Empty;
     }
 
     public class User : Entity
