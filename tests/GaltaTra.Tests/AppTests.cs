@@ -248,15 +248,6 @@ public class AppTests : InTempFolder
         }
     }
 
-    private static T Pump<T>(Task<T> task)
-    {
-        while (!task.IsCompleted)
-        {
-            Application.DoEvents();
-        }
-        return task.Result;
-    }
-
     [Fact]
     public void FrmVideosPlaysTheConfiguredCamerasInItsTilesAndClosesThem()
     {

@@ -2,6 +2,7 @@ using GaltaTra.Core;
 using GaltaTra.Devices.LicensePlateRecognition;
 using GaltaTra.Devices.Scans.Eloam;
 using GaltaTra.Devices.Video;
+using static GaltaTra.Tests.FormSupport;
 
 namespace GaltaTra.Tests;
 
@@ -20,22 +21,6 @@ public class DeviceTests : InTempFolder
     {
         _view.Dispose();
         base.Dispose();
-    }
-
-    private static void Pump(Task task)
-    {
-        while (!task.IsCompleted)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        task.GetAwaiter().GetResult();
-    }
-
-    private static T Pump<T>(Task<T> task)
-    {
-        Pump((Task)task);
-        return task.Result;
     }
 
     private static void AssertPicture(string path)

@@ -111,4 +111,24 @@ public static class FormSupport
 
     /// <summary>Same as <see cref="Run(Action, DialogResult, Action{Form}[])"/>, answering message boxes with Yes.</summary>
     public static List<string> Run(Action action, params Action<Form>[] dialogs) => Run(action, DialogResult.Yes, dialogs);
+
+    /// <summary>
+    /// Waits for a task started on this UI thread, pumping its queue (which runs the task's
+    /// continuations) as the program's message loop does.
+    /// </summary>
+    public static void Pump(Task task)
+    {
+        while (!task.IsCompleted)
+        {
+            Application.DoEvents();
+            Thread.Sleep(10);
+        }
+        task.GetAwaiter().GetResult();
+    }
+
+    public static T Pump<T>(Task<T> task)
+    {
+        Pump((Task)task);
+        return task.Result;
+    }
 }
