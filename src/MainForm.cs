@@ -35,7 +35,7 @@ namespace GaltaTra
 
             //系统菜单
             btnConfig.Click += (sender, e) => FrmConfig.Instance.ShowDialog();
-            btnChangePassword.Click += (sender, e) => new FrmChagenPassword().ShowDialog();
+            btnChangePassword.Click += (sender, e) => { using (var frm = new FrmChagenPassword()) frm.ShowDialog(); };
             btnQuit.Click += (sender, e) => this.Close();
 
             //称重管理
@@ -43,7 +43,8 @@ namespace GaltaTra
             btnManual.Click += (sender, e) =>
             {
                 // The today list is rebound only when a manual ticket returns OK.
-                if (new FrmManual().ShowDialog() == DialogResult.OK)
+                using var frm = new FrmManual();
+                if (frm.ShowDialog() == DialogResult.OK)
                 {
                     ucToday.Bind();
                 }
@@ -54,45 +55,45 @@ namespace GaltaTra
             {
                 // The list is refreshed however the dialog closes, because records may have
                 // changed.
-                new FrmReceivings().ShowDialog();
+                using (var frm = new FrmReceivings()) frm.ShowDialog();
                 ucToday.BindReceivingToday();
             };
             btnDeliveries.Click += (sender, e) =>
             {
-                new FrmDeliveries().ShowDialog();
+                using (var frm = new FrmDeliveries()) frm.ShowDialog();
                 ucToday.BindDeliveryToday();
             };
 
             //日期汇总
-            btnReceivingByDate.Click += (sender, e) => new FrmReceivingByDate().ShowDialog();
-            btnDeliveryByDate.Click += (sender, e) => new FrmDeliveryByDate().ShowDialog();
+            btnReceivingByDate.Click += (sender, e) => { using (var frm = new FrmReceivingByDate()) frm.ShowDialog(); };
+            btnDeliveryByDate.Click += (sender, e) => { using (var frm = new FrmDeliveryByDate()) frm.ShowDialog(); };
 
             //单位汇总
-            btnReceivingByUnit.Click += (sender, e) => new FrmReceivingByUnit().ShowDialog();
-            btnDeliveryByUnit.Click += (sender, e) => new FrmDeliveryByUnit().ShowDialog();
+            btnReceivingByUnit.Click += (sender, e) => { using (var frm = new FrmReceivingByUnit()) frm.ShowDialog(); };
+            btnDeliveryByUnit.Click += (sender, e) => { using (var frm = new FrmDeliveryByUnit()) frm.ShowDialog(); };
 
             //物料汇总
-            btnReceivingByMaterial.Click += (sender, e) => new FrmReceivingByMaterial().ShowDialog();
-            btnDeliveryByMaterial.Click += (sender, e) => new FrmDeliveryByMaterial().ShowDialog();
+            btnReceivingByMaterial.Click += (sender, e) => { using (var frm = new FrmReceivingByMaterial()) frm.ShowDialog(); };
+            btnDeliveryByMaterial.Click += (sender, e) => { using (var frm = new FrmDeliveryByMaterial()) frm.ShowDialog(); };
 
             //报表
-            btnReceivingByDay.Click += (sender, e) => new FrmReceivingByDay().ShowDialog();
-            btnDeliveryByDay.Click += (sender, e) => new FrmDeliveryByDay().ShowDialog();
+            btnReceivingByDay.Click += (sender, e) => { using (var frm = new FrmReceivingByDay()) frm.ShowDialog(); };
+            btnDeliveryByDay.Click += (sender, e) => { using (var frm = new FrmDeliveryByDay()) frm.ShowDialog(); };
 
             //操作日志
-            btnLogInfo.Click += (sender, e) => new FrmLogInfo().ShowDialog();
+            btnLogInfo.Click += (sender, e) => { using (var frm = new FrmLogInfo()) frm.ShowDialog(); };
 
             //信息管理
-            btnRole.Click += (sender, e) => new FrmRoles().ShowDialog();
-            btnUser.Click += (sender, e) => new FrmUsers().ShowDialog();
-            btnUnit.Click += (sender, e) => new FrmUnits().ShowDialog();
-            btnMaterial.Click += (sender, e) => new FrmMaterials().ShowDialog();
-            btnVehicle.Click += (sender, e) => new FrmVehicles().ShowDialog();
-            btnConstructionStabily.Click += (sender, e) => new FrmConstructions(ProjectCategory.Stabily).ShowDialog();
-            btnConstructionAsphalt.Click += (sender, e) => new FrmConstructions(ProjectCategory.Asphalt).ShowDialog();
+            btnRole.Click += (sender, e) => { using (var frm = new FrmRoles()) frm.ShowDialog(); };
+            btnUser.Click += (sender, e) => { using (var frm = new FrmUsers()) frm.ShowDialog(); };
+            btnUnit.Click += (sender, e) => { using (var frm = new FrmUnits()) frm.ShowDialog(); };
+            btnMaterial.Click += (sender, e) => { using (var frm = new FrmMaterials()) frm.ShowDialog(); };
+            btnVehicle.Click += (sender, e) => { using (var frm = new FrmVehicles()) frm.ShowDialog(); };
+            btnConstructionStabily.Click += (sender, e) => { using (var frm = new FrmConstructions(ProjectCategory.Stabily)) frm.ShowDialog(); };
+            btnConstructionAsphalt.Click += (sender, e) => { using (var frm = new FrmConstructions(ProjectCategory.Asphalt)) frm.ShowDialog(); };
 
             //视频监控
-            btnVideos.Click += (sender, e) => new FrmVideos().ShowDialog();
+            btnVideos.Click += (sender, e) => { using (var frm = new FrmVideos()) frm.ShowDialog(); };
         }
 
         /// <summary>

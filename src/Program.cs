@@ -87,7 +87,7 @@ namespace GaltaTra
         /// </summary>
         private static void Login()
         {
-            var frmLogin = new FrmLogin();
+            using var frmLogin = new FrmLogin();
             // Any result other than OK ends the process before MainForm is created.
             if (frmLogin.ShowDialog() != DialogResult.OK)
             {

@@ -58,7 +58,8 @@ public class FrmConstructions : Form
         btnQuery.Click += (sender, e) => BindSource();
         btnCreate.Click += (sender, e) =>
         {
-            if (new FrmConstructionAdd(_category).ShowDialog() == DialogResult.OK)
+            using var dlg = new FrmConstructionAdd(_category);
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 BindSource();
             }
@@ -86,7 +87,7 @@ public class FrmConstructions : Form
     /// </summary>
     private void Modify()
     {
-        var dlg = new FrmConstructionEdit(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
+        using var dlg = new FrmConstructionEdit(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
         if (!dlg.IsDisposed && dlg.ShowDialog() == DialogResult.OK)
         {
             BindSource();

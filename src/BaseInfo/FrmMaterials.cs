@@ -164,7 +164,7 @@ public partial class FrmMaterials : Form
     /// </summary>
     private void MaterialCreate()
     {
-        var frmAdd = new FrmMaterialAdd();
+        using var frmAdd = new FrmMaterialAdd();
         var dr = frmAdd.ShowDialog();
         if (dr == DialogResult.OK)
         {
@@ -178,7 +178,7 @@ public partial class FrmMaterials : Form
     private void MaterialModify()
     {
         var materialId = gridMaterial.SelectedRows[0].Cells[clmId.Index].Value.ToString();
-        var frmEdit = new FrmMaterialEdit(materialId);
+        using var frmEdit = new FrmMaterialEdit(materialId);
         // The edit form can be disposed already when its constructor finishes, and then no dialog
         // is shown.
         if (frmEdit.IsDisposed) return;
@@ -238,7 +238,7 @@ public partial class FrmMaterials : Form
     private void KindCreate()
     {
         var materialId = gridMaterial.SelectedRows[0].Cells[clmId.Index].Value.ToString();
-        var kindAdd = new FrmKindAdd(materialId);
+        using var kindAdd = new FrmKindAdd(materialId);
         var dr = kindAdd.ShowDialog();
         if (dr == DialogResult.OK)
         {
@@ -253,7 +253,7 @@ public partial class FrmMaterials : Form
     private void KindEdit()
     {
         var kindId = gridKind.SelectedRows[0].Cells[clmKindId.Index].Value.ToString();
-        var kindEdit = new FrmKindEdit(kindId);
+        using var kindEdit = new FrmKindEdit(kindId);
         if (kindEdit.IsDisposed) return;
         var dr = kindEdit.ShowDialog();
         if (dr == DialogResult.OK)

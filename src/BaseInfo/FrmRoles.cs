@@ -58,7 +58,8 @@ public class FrmRoles : Form
         btnCreate.Click += (sender, e) =>
         {
             // 弹出新增, 确认后刷新列表
-            if (new FrmRoleAdd().ShowDialog() == DialogResult.OK)
+            using var dlg = new FrmRoleAdd();
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 BindSource();
             }

@@ -63,7 +63,7 @@ public partial class FrmUnits : Form
         btnCreate.Click += delegate (object? sender, EventArgs e)
         {
             // 弹出新增
-            var dlg = new FrmUnitAdd();
+            using var dlg = new FrmUnitAdd();
             // 确认操作
             if (dlg.ShowDialog() == DialogResult.OK)
             {
@@ -102,7 +102,7 @@ public partial class FrmUnits : Form
     private void Modify()
     {
         // 弹出修改单位窗口
-        var dlg = new FrmUnitEdit(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
+        using var dlg = new FrmUnitEdit(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
         // 确认操作
         if (!dlg.IsDisposed && dlg.ShowDialog() == DialogResult.OK)
         {

@@ -59,7 +59,8 @@ public class FrmUsers : Form
         btnCreate.Click += (sender, e) =>
         {
             // 弹出新增, 确认后刷新列表
-            if (new FrmUserAdd().ShowDialog() == DialogResult.OK)
+            using var dlg = new FrmUserAdd();
+            if (dlg.ShowDialog() == DialogResult.OK)
             {
                 BindSource();
             }

@@ -272,7 +272,7 @@ public class FrmDeliveries : Form
     {
         // The edit form may already be disposed when its constructor returns. ShowDialog is
         // skipped in that case.
-        var woTrade = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
+        using var woTrade = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
         if (!woTrade.IsDisposed && woTrade.ShowDialog() == DialogResult.OK)
         {
             BindSource();
@@ -350,7 +350,7 @@ public class FrmDeliveries : Form
             return;
         }
         // Three gross and three tare snapshot paths are passed in that fixed order.
-        FrmShowImages formImage = new(new[]
+        using FrmShowImages formImage = new(new[]
         {
             weighing.GrossWeightImage1, weighing.GrossWeightImage2, weighing.GrossWeightImage3,
             weighing.TareWeightImage1, weighing.TareWeightImage2, weighing.TareWeightImage3

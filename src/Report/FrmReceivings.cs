@@ -215,7 +215,7 @@ namespace GaltaTra.Report
 
         private void BtnModify_Click(object sender, EventArgs e)
         {
-            FrmEditReceivingCompleted frmEdit = new FrmEditReceivingCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
+            using FrmEditReceivingCompleted frmEdit = new FrmEditReceivingCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
             // The edit form may dispose itself during construction, so it is shown only if it is
             // still alive. The grid is reloaded only when the user saves.
             if (!frmEdit.IsDisposed && frmEdit.ShowDialog() == DialogResult.OK)
@@ -275,7 +275,7 @@ namespace GaltaTra.Report
             var weighing = _weighingService.GetById(id);
             if (weighing == null)
                 return;
-            var frm = new FrmShowImages(new string[] {
+            using var frm = new FrmShowImages(new string[] {
                         weighing.GrossWeightImage1,
                         weighing.GrossWeightImage2,
                         weighing.GrossWeightImage3,

@@ -184,7 +184,7 @@ public partial class FrmConfig : Form
 
     private void InstrumentHelp()
     {
-        FrmInstrumentHelper frm = new();
+        using FrmInstrumentHelper frm = new();
         if (frm.ShowDialog() == DialogResult.OK)
         {
             // Only the instrument fields are refilled from the detected options. Nothing is stored

@@ -94,7 +94,7 @@ public partial class UCDeliveriesUnCompleted : UserControl
     {
         OnOperating?.Invoke();
         var tempId = gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString();
-        var frm = new FrmEditDeliveryUnCompleted(tempId);
+        using var frm = new FrmEditDeliveryUnCompleted(tempId);
         // If the form is already disposed, no dialog opens and the grid is not reloaded.
         if (!frm.IsDisposed && frm.ShowDialog() == DialogResult.OK)
         {

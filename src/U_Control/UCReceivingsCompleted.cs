@@ -86,7 +86,7 @@ namespace GaltaTra.U_Control
             // This is raised before any dialog so the host hears of it even when the user cancels.
             OnOperating?.Invoke();
 
-            FrmEditReceivingCompleted frm = new FrmEditReceivingCompleted(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
+            using FrmEditReceivingCompleted frm = new FrmEditReceivingCompleted(gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString());
             // The edit form is checked for disposal before it is shown. The grid is reloaded and
             // OnEdited raised only when the dialog returns OK.
             if (!frm.IsDisposed && frm.ShowDialog() == DialogResult.OK)

@@ -115,7 +115,7 @@ namespace GaltaTra.U_Control
             OnOperating?.Invoke();
 
             var id = gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString();
-            var frm = new FrmEditReceivingUnCompleted(id);
+            using var frm = new FrmEditReceivingUnCompleted(id);
 
             // The edit form may dispose itself in its constructor, for example when the record is
             // gone; the check avoids showing a disposed form.

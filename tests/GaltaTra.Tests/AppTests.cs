@@ -222,6 +222,26 @@ public class AppTests : InTempFolder
     }
 
     [Fact]
+    public void DialogsOpenedFromTheMenuAreDisposedOnceClosed()
+    {
+        GlobalConsts.Permissions = new List<string> { "单位管理" };
+        using var main = new MainForm();
+        var closed = new List<Form>();
+        Run(() => Click(main, "btnUnit"), units =>
+        {
+            Click(units, "btnCreate");
+            closed.Add(units);
+            units.Close();
+        }, add =>
+        {
+            closed.Add(add);
+            add.DialogResult = DialogResult.Cancel;
+        });
+        Assert.Equal(new[] { "FrmUnitAdd", "FrmUnits" }, closed.Select(form => form.GetType().Name));
+        Assert.All(closed, form => Assert.True(form.IsDisposed));
+    }
+
+    [Fact]
     public void DataForwardingStartsOnlyWhenRemoteIsEnabled()
     {
         File.Copy(Bin("LorlenoDataSync.exe"), "LorlenoDataSync.exe");
