@@ -58,6 +58,11 @@ namespace Migrator
         {
             _connection.Execute($"DROP TABLE IF EXISTS [{name}]", transaction: _transaction);
         }
+
+        public void Execute(string sql, object param = null)
+        {
+            _connection.Execute(sql, param, _transaction);
+        }
     }
 
     /// <summary>

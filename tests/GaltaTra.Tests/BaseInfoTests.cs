@@ -1,8 +1,6 @@
 using GaltaTra.BaseInfo;
 using GaltaTra.Core;
 using GaltaTra.Services;
-using Microsoft.Data.Sqlite;
-using Dapper;
 using static GaltaTra.Tests.FormSupport;
 
 namespace GaltaTra.Tests;
@@ -237,18 +235,15 @@ public class BaseInfoTests : InTempFolder
     [Fact]
     public void ConstructionSectionsAreKeptPerCategory()
     {
-        using (var conn = new SqliteConnection(GlobalConsts.ConnectionString))
+        // The parts come with the migrated database.
+        foreach (var (category, title, parts) in new[] { (ProjectCategory.Stabily, "水稳段落管理", "底基层 基层"), (ProjectCategory.Asphalt, "沥青段落管理", "下面层 中面层 上面层") })
         {
-            conn.Execute("INSERT INTO Parts (Id, PartType, Name, Parent, OrderNum, Enabled) VALUES " +
-                         "('p1', '', '水稳层', NULL, 1, 1), ('p2', '', '沥青层', NULL, 2, 1), " +
-                         "('p11', '', '底基层', 'p1', 1, 1), ('p21', '', '上面层', 'p2', 1, 1)");
-        }
-        foreach (var (category, title, part) in new[] { (ProjectCategory.Stabily, "水稳段落管理", "底基层"), (ProjectCategory.Asphalt, "沥青段落管理", "上面层") })
-        {
+            var part = parts.Split(' ')[0];
             using var form = Open(new FrmConstructions(category));
             Assert.Equal(title, form.Text);
             var seen = Run(() => Click(form, "btnCreate"), dlg =>
             {
+                Assert.Equal(parts, string.Join(" ", Get<ComboBox>(dlg, "cmbSubItem").Items.Cast<Parts>().Select(p => p.Name)));
                 Assert.Equal(part, Get<ComboBox>(dlg, "cmbSubItem").Text);
                 Set(dlg, "txtDesignVolume", "120.5");
                 Click(dlg, "btnSave");

@@ -11,7 +11,8 @@ public class DataLayerTests : InTempFolder
     private static List<string> Tables()
     {
         using var conn = new SqliteConnection(GlobalConsts.ConnectionString);
-        return conn.Query<string>("SELECT name || ':' || sql FROM sqlite_master ORDER BY name").ToList();
+        // The rows a migration adds count too: the parts that the section dialogs list.
+        return conn.Query<string>("SELECT name || ':' || IFNULL(sql, '') FROM sqlite_master UNION ALL SELECT FullName FROM Parts ORDER BY 1").ToList();
     }
 
     [Fact]
@@ -24,6 +25,7 @@ public class DataLayerTests : InTempFolder
         {
             Assert.Contains(first, t => t.StartsWith(table + ":"));
         }
+        Assert.Contains("沥青层/上面层", first);
 
         VersionUpdate.DatabaseMigration();
         Assert.Equal(first, Tables());

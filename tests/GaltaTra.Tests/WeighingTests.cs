@@ -166,7 +166,7 @@ public class WeighingTests : InTempFolder
     }
 
     /// <summary>The ticket numbers on the stand-in printer's tickets, once <paramref name="count"/> are out.</summary>
-    private static List<string> Tickets(int count)
+    private static List<string> Tickets(int count, string label = "磅单号")
     {
         List<string> numbers = null;
         Pump(() =>
@@ -176,8 +176,8 @@ public class WeighingTests : InTempFolder
                 numbers = Directory.GetFiles("Printed").Select(file =>
                 {
                     var sheet = new OfficeOpenXml.ExcelPackage(new MemoryStream(File.ReadAllBytes(file))).Workbook.Worksheets.First();
-                    var label = sheet.Cells.First(c => c.Text == "磅单号");
-                    return sheet.Cells[label.Start.Row, label.Start.Column + 1].Text;
+                    var cell = sheet.Cells.First(c => c.Text == label);
+                    return sheet.Cells[cell.Start.Row, cell.Start.Column + 1].Text;
                 }).OrderBy(n => n).ToList();
                 return numbers.Count >= count;
             }
@@ -262,7 +262,19 @@ public class WeighingTests : InTempFolder
     [Fact]
     public void OutgoingLoadTakesItsSectionFromFrmSetPartAsPileNo()
     {
-        Insert(new Construction { Id = "p1", Category = ProjectCategory.Stabily, SubSection = "K0+000~K1+000", SubItem = "底基层", Date = DateTime.Today, DesignVolume = 100 });
+        // The section is made as 信息管理 makes it, on a part that ships with the database.
+        using (var sections = new BaseInfo.FrmConstructions(ProjectCategory.Stabily))
+        {
+            sections.Show();
+            Run(() => Click(sections, "btnCreate"), add =>
+            {
+                Assert.Equal("底基层", Get<ComboBox>(add, "cmbSubItem").Text);
+                Set(add, "txtSubSection", "K0+000~K1+000");
+                Set(add, "txtDesignVolume", "100");
+                Click(add, "btnSave");
+            });
+        }
+        var section = Assert.Single(Rows<Construction>()).Id;
         Fill(false, "京B12345", "水稳料", "水稳", "一队");
         Scale(12);
         Assert.Equal(new[] { "请选择段落！" }, Run(() => Click(_form, "btnWeighing")));
@@ -275,14 +287,15 @@ public class WeighingTests : InTempFolder
         });
         Assert.Equal("K0+000~K1+000 底基层", Get<TextBox>(_form, "txtConstruction").Text);
         Weigh();
-        Assert.Equal("p1", Assert.Single(Rows<WeighingTemp>()).PileNo);
+        Assert.Equal(section, Assert.Single(Rows<WeighingTemp>()).PileNo);
 
         DoubleClick(Tab<UserControl>("ucDeliveriesUnCompleted"), "clmPlateNumber", "京B12345");
         Scale(42);
         Weigh();
         var weighing = Assert.Single(Rows<Weighing>());
-        Assert.Equal(("出库物料", 42d, 12d, 30d, "p1"), (weighing.Direction, weighing.GrossWeight, weighing.TareWeight, weighing.NetWeight, weighing.PileNo));
+        Assert.Equal(("出库物料", 42d, 12d, 30d, section), (weighing.Direction, weighing.GrossWeight, weighing.TareWeight, weighing.NetWeight, weighing.PileNo));
         Assert.Equal(new[] { "京B12345" }, Cells(Tab<UCDeliveriesCompleted>("ucDeliveriesCompleted"), "gridMain", "clmPlateNumber"));
+        Assert.Equal(new[] { "K0+000~K1+000_底基层" }, Tickets(1, "使用部位"));
     }
 
     [Fact]
