@@ -160,7 +160,7 @@ namespace GaltaTra.BaseInfo
             this.MinimizeBox = false;
             this.Name = "FrmConstructionEdit";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "新增段落";
+            this.Text = "编辑段落";
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -239,7 +239,7 @@ namespace GaltaTra.BaseInfo
             pnlProvince.RowStyles.Add(new RowStyle(SizeType.Absolute, 35F));
             pnlProvince.RowStyles.Add(new RowStyle(SizeType.Absolute, 35F));
             pnlProvince.RowStyles.Add(new RowStyle(SizeType.Absolute, 35F));
-            pnlProvince.RowStyles.Add(new RowStyle(SizeType.Absolute, 20F));
+            pnlProvince.RowStyles.Add(new RowStyle(SizeType.Absolute, 35F));
             pnlProvince.Size = new Size(478, 210);
             pnlProvince.TabIndex = 0;
             // 

@@ -802,7 +802,7 @@ public class FrmDeliveries : Form
         FormBorderStyle = FormBorderStyle.FixedSingle;
         Name = "FrmDeliveries";
         StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        Text = "收料明细查询";
+        Text = "发料明细查询";
         WindowState = FormWindowState.Maximized;
         gbMain.ResumeLayout(false);
         gbMain.PerformLayout();

@@ -258,7 +258,7 @@ namespace GaltaTra.Weight
             }
             var LogInfo = new LogInfoManual()
             {
-                Direction = "收料",
+                Direction = model.Direction == "入库物料" ? "收料" : "发料",
                 No = model.No,
                 Material = model.Material + model.Kind,
                 PlateNumber = model.PlateNumber,

@@ -218,6 +218,8 @@ public class BaseInfoTests : InTempFolder
         {
             void Key(string panel, string text) =>
                 Get<TableLayoutPanel>(dlg, panel).Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
+            // All 31 province keys, the last row's 黑 too, are one size.
+            Assert.Single(Get<TableLayoutPanel>(dlg, "pnlProvince").Controls.Cast<Button>().Select(b => b.Size).Distinct());
             Key("pnlLetter", "B");
             Key("pnlProvince", "粤");
             Key("pnlLetter", "B");
@@ -255,7 +257,12 @@ public class BaseInfoTests : InTempFolder
             Assert.Equal(new[] { part }, Cells(form, "gridMain", "clmSubItem"));
 
             Select(form, "gridMain", "clmSubItem", part);
-            Run(() => Click(form, "btnModify"), dlg => { Set(dlg, "txtDesignVolume", "130"); Click(dlg, "btnSave"); });
+            Run(() => Click(form, "btnModify"), dlg =>
+            {
+                Assert.Equal("编辑段落", dlg.Text);
+                Set(dlg, "txtDesignVolume", "130");
+                Click(dlg, "btnSave");
+            });
             var saved = Rows<Construction>().Single(c => c.Category == category);
             Assert.Equal((new DateTime(2024, 5, 6), "K0+000~K1+000", 130d), (saved.Date, saved.SubSection, saved.DesignVolume));
         }

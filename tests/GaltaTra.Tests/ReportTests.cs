@@ -127,7 +127,7 @@ public class ReportTests : InTempFolder
 
         var rows = Export(form, "收料明细.xlsx");
         Assert.Equal(new[] { "物资收料明细报表", $"报表时间：{Day}——{Day.AddDays(1).AddSeconds(-1)}", "称重编号" }, rows.Take(3).Select(r => r[0]));
-        Assert.Equal(new[] { "001", "京A11111", "甲公司", "砂", "中砂", "30.5", "10", "20", "0.5" }, rows[3].Take(9));
+        Assert.Equal(new[] { "001", "京A11111", "甲公司", "砂", "中砂", "30.5", "10", "20", "0.5", $"{Day:yyyy-MM-dd} 08:00:00", $"{Day:yyyy-MM-dd} 08:20:00" }, rows[3]);
         Assert.Equal(new[] { "", "合计：1车", "", "", "", "30.5", "10", "20", "0.5", "", "" }, rows[4]);
         Assert.StartsWith("制表人：王司磅", rows[5][0]);
     }
@@ -137,6 +137,7 @@ public class ReportTests : InTempFolder
     {
         AddDays();
         using var form = Open(new FrmDeliveries(), Day, Day.AddDays(1).AddSeconds(-1));
+        Assert.Equal("发料明细查询", form.Text);
 
         Pick(form, "水泥", "P.O42.5");
         Set(form, "cmbUnit", "二队");
@@ -145,7 +146,7 @@ public class ReportTests : InTempFolder
 
         var rows = Export(form, "发料明细.xlsx");
         Assert.Equal("物资发料明细报表", rows[0][0]);
-        Assert.Equal(new[] { "D2", "京A12345", "二队", "水泥", "P.O42.5", "18.5", "10", "8", "0.5" }, rows[3].Take(9));
+        Assert.Equal(new[] { "D2", "京A12345", "二队", "水泥", "P.O42.5", "18.5", "10", "8", "0.5", $"{Day:yyyy-MM-dd} 23:50:00", $"{Day.AddDays(1):yyyy-MM-dd} 00:10:00" }, rows[3]);
         Assert.Equal("合计：1车", rows[4][1]);
     }
 

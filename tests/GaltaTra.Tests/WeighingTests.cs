@@ -436,34 +436,41 @@ public class WeighingTests : InTempFolder
             Get<ComboBox>(dialog, "fileNameComboBox").Text = picture;
             Click(dialog, "openSaveButton");
         };
-        var seen = Run(() => Click(_main, "btnManual"), form =>
+        // An incoming ticket, then an outgoing one: each is logged under its own direction.
+        var seen = new List<string>();
+        foreach (var (direction, material, kind, unit, plate) in new[] { ("rdDirectionIn", "碎石", "10-20mm", "甲公司", "京E00001"), ("rdDirectionOut", "石灰", "", "一队", "京E00002") })
         {
-            manual = form;
-            Check(form, "rdDirectionIn", true);
-            Choose(form, "cmbMaterial", "碎石");
-            Choose(form, "cmbKind", "10-20mm");
-            Choose(form, "cmbUnit", "甲公司");
-            Set(form, "txtPlateNumber", "京E00001");
-            Set(form, "txtGrossWeight", "30");
-            Set(form, "txtTare", "12");
-            Set(form, "txtDeductWeight", "0.5");
-            Click(form, "btnSave");
-            foreach (var add in new[] { "btnAddInstrumentIn", "btnAddVehicleIn", "btnAddInstrumentOut" })
+            seen.AddRange(Run(() => Click(_main, "btnManual"), form =>
             {
-                Click(form, add);
-                // The same file dialog opens again: a tick must see it closed first.
-                Wait(0.2);
-            }
-            Click(form, "btnSave");
-            form.BeginInvoke(new Action(() => { if (form.DialogResult != DialogResult.OK) form.DialogResult = DialogResult.Cancel; }));
-        }, pick, pick, pick);
+                manual = form;
+                Check(form, direction, true);
+                Choose(form, "cmbMaterial", material);
+                Choose(form, "cmbKind", kind);
+                Choose(form, "cmbUnit", unit);
+                Set(form, "txtPlateNumber", plate);
+                Set(form, "txtGrossWeight", "30");
+                Set(form, "txtTare", "12");
+                Set(form, "txtDeductWeight", "0.5");
+                Click(form, "btnSave");
+                foreach (var add in new[] { "btnAddInstrumentIn", "btnAddVehicleIn", "btnAddInstrumentOut" })
+                {
+                    Click(form, add);
+                    // The same file dialog opens again: a tick must see it closed first.
+                    Wait(0.2);
+                }
+                Click(form, "btnSave");
+                form.BeginInvoke(new Action(() => { if (form.DialogResult != DialogResult.OK) form.DialogResult = DialogResult.Cancel; }));
+            }, pick, pick, pick));
+        }
 
-        Assert.Equal(new[] { "请上传入场仪表照片！", "是否打印磅单？" }, seen);
-        var weighing = Assert.Single(Rows<Weighing>());
+        Assert.Equal(new[] { "请上传入场仪表照片！", "是否打印磅单？", "请上传入场仪表照片！", "是否打印磅单？" }, seen);
+        var weighing = Rows<Weighing>().Single(w => w.Direction == "入库物料");
+        var outgoing = Rows<Weighing>().Single(w => w.Direction == "出库物料");
         Assert.Equal((true, DateTime.Today.ToString("yyyyMMdd") + "001", 17.5, 11.67), (weighing.IsManual, weighing.No, weighing.NetWeight, weighing.Volume));
         Assert.True(File.Exists(weighing.TareWeightImage1));
-        Assert.Equal(new[] { weighing.No }, Tickets(1));
-        Assert.StartsWith($"[收料]手工补票，编号[{weighing.No}]", Assert.Single(Logs()));
+        Assert.True(File.Exists(outgoing.GrossWeightImage1));
+        Assert.Equal(new[] { weighing.No, outgoing.No }.OrderBy(n => n), Tickets(2));
+        Assert.Equal(new[] { $"[收料]手工补票，编号[{weighing.No}]", $"[发料]手工补票，编号[{outgoing.No}]" }, Logs().Select(l => l.Substring(0, l.IndexOf("，物料", StringComparison.Ordinal))));
         Assert.Equal(new[] { "碎石 10-20mm 1 17.5" }, Today());
     }
 
