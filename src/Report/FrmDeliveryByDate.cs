@@ -142,7 +142,7 @@ namespace GaltaTra.Report
             ws.Cells[$"A4:F{3 + dates.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
 
             //保存
-            var dialogSave = new SaveFileDialog
+            using var dialogSave = new SaveFileDialog
             {
                 FileName = "发料日期汇总",
                 Filter = "Excel工作簿(*.xlsx)|*.xlsx"

@@ -86,7 +86,7 @@ public class FrmDeliveryByDay : Form
         sheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Bottom.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
         sheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Top.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
 
-        var saveFileDialog = new SaveFileDialog()
+        using var saveFileDialog = new SaveFileDialog()
         {
             FileName = $"发料日结报表",
             Filter = "Excel工作簿(*.xlsx)|*.xlsx",

@@ -119,7 +119,7 @@ namespace GaltaTra.Report
             sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Right.Style = ExcelBorderStyle.Thin;
             sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
             sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
-            var sf = new SaveFileDialog { FileName = "发料物料汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
+            using var sf = new SaveFileDialog { FileName = "发料物料汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
             // The workbook is filled before the dialog opens; cancelling discards it without
             // saving.
             if (sf.ShowDialog() != DialogResult.OK) return;

@@ -156,7 +156,7 @@ public partial class FrmDeliveryByUnit : Form
         sheet.Cells[$"A4:F{3 + source.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
         sheet.Cells[$"A4:F{3 + source.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
 
-        SaveFileDialog fileDialog = new() { FileName = "发料单位汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
+        using SaveFileDialog fileDialog = new() { FileName = "发料单位汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
         if (fileDialog.ShowDialog() == DialogResult.OK)
         {
             try

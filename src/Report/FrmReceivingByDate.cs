@@ -155,7 +155,7 @@ namespace GaltaTra.Report
             var range = sheet.Cells[$"A4:F{3 + datas.Count}"];
             range.Style.Border.Left.Style = range.Style.Border.Right.Style = range.Style.Border.Bottom.Style = range.Style.Border.Top.Style = ExcelBorderStyle.Thin;
 
-            var saveFileDialog = new SaveFileDialog
+            using var saveFileDialog = new SaveFileDialog
             {
                 FileName = "收料日期汇总",
                 Filter = "Excel工作簿(*.xlsx)|*.xlsx"

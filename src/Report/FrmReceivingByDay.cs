@@ -55,7 +55,7 @@ public partial class FrmReceivingByDay: Form
         worksheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
         worksheet.Cells[$"A4:F{3 + data.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
 
-        var saveFileDialog = new SaveFileDialog() { FileName = "收料日结报表", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
+        using var saveFileDialog = new SaveFileDialog() { FileName = "收料日结报表", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
         if (saveFileDialog.ShowDialog() == DialogResult.OK)
         {
             try {

@@ -113,7 +113,7 @@ public partial class FrmReceivingByMaterial : Form
               sheet.Cells[$"A4:E{3 + dataSource.Count}"].Style.Border.Bottom.Style =
               sheet.Cells[$"A4:E{3 + dataSource.Count}"].Style.Border.Top.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
 
-            var sdlg = new SaveFileDialog
+            using var sdlg = new SaveFileDialog
             {
                 FileName = "收料物料汇总",
                 Filter = "Excel工作簿(*.xlsx)|*.xlsx",

@@ -160,7 +160,7 @@ namespace GaltaTra.Report
                 worksheet.Cells[$"A4:F{3 + source.Count}"].Style.Border.Bottom.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
                 worksheet.Cells[$"A4:F{3 + source.Count}"].Style.Border.Top.Style = OfficeOpenXml.Style.ExcelBorderStyle.Thin;
 
-                var saveDialog = new SaveFileDialog { FileName = "收料单位汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
+                using var saveDialog = new SaveFileDialog { FileName = "收料单位汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
                     try
