@@ -72,6 +72,15 @@ public static class FormSupport
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !handled.Contains(f));
             if (form == null) return;
             handled.Add(form);
+            // A reused dialog (a file dialog shown again) is new once it hides, whenever the next tick comes.
+            EventHandler hidden = null;
+            hidden = (_, _) =>
+            {
+                if (form.Visible) return;
+                handled.Remove(form);
+                form.VisibleChanged -= hidden;
+            };
+            form.VisibleChanged += hidden;
             var text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
             if (text != null)
             {

@@ -427,7 +427,9 @@ public class WeighingTests : InTempFolder
     [Fact]
     public void ManualTicketFromMainFormIsSavedPrintedAndLogged()
     {
-        var picture = Path.Combine(Folder, "photo.jpg");
+        // Alone in the folder the file dialog lists, and not named as a picture: Mono's file dialog,
+        // closed while it makes thumbnails of the pictures it lists, can deadlock.
+        var picture = Path.Combine(Directory.CreateDirectory(Path.Combine(Folder, "pick")).FullName, "photo.dat");
         using (var bitmap = new Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Jpeg);
         Form manual = null;
         Action<Form> pick = _ =>
@@ -443,6 +445,7 @@ public class WeighingTests : InTempFolder
             seen.AddRange(Run(() => Click(_main, "btnManual"), form =>
             {
                 manual = form;
+                Get<OpenFileDialog>(form, "_fileDialog").InitialDirectory = Path.GetDirectoryName(picture);
                 Check(form, direction, true);
                 Choose(form, "cmbMaterial", material);
                 Choose(form, "cmbKind", kind);
@@ -455,8 +458,6 @@ public class WeighingTests : InTempFolder
                 foreach (var add in new[] { "btnAddInstrumentIn", "btnAddVehicleIn", "btnAddInstrumentOut" })
                 {
                     Click(form, add);
-                    // The same file dialog opens again: a tick must see it closed first.
-                    Wait(0.2);
                 }
                 Click(form, "btnSave");
                 form.BeginInvoke(new Action(() => { if (form.DialogResult != DialogResult.OK) form.DialogResult = DialogResult.Cancel; }));
