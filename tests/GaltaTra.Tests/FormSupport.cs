@@ -68,11 +68,11 @@ public static class FormSupport
         using var timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (_, _) =>
         {
-            handled.RemoveWhere(f => !f.Visible);
             var form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !handled.Contains(f));
             if (form == null) return;
             handled.Add(form);
-            // A reused dialog (a file dialog shown again) is new once it hides, whenever the next tick comes.
+            // A dialog leaves the set as it hides, so a reused one (a file dialog shown again) is new
+            // however soon it reopens.
             EventHandler hidden = null;
             hidden = (_, _) =>
             {
