@@ -220,6 +220,11 @@ public class BaseInfoTests : InTempFolder
                 Get<TableLayoutPanel>(dlg, panel).Controls.Cast<Button>().Single(b => b.Text == text).PerformClick();
             // All 31 province keys, the last row's 黑 too, are one size.
             Assert.Single(Get<TableLayoutPanel>(dlg, "pnlProvince").Controls.Cast<Button>().Select(b => b.Size).Distinct());
+            // Every key lies inside its panel, so none is hidden (the font measures as designed).
+            foreach (var panel in new[] { "pnlProvince", "pnlLetter", "pnlNumber" }.Select(name => Get<TableLayoutPanel>(dlg, name)))
+            {
+                Assert.All(panel.Controls.Cast<Button>(), b => Assert.True(panel.ClientRectangle.Contains(b.Bounds), $"{panel.Name} {b.Text} {b.Bounds} {panel.ClientRectangle}"));
+            }
             Key("pnlLetter", "B");
             Key("pnlProvince", "粤");
             Key("pnlLetter", "B");
