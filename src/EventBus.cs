@@ -90,7 +90,7 @@ public class EventBus : IEventBus
     {
         var handlers = new List<EventTypeWithEventHandlers>();
 
-        foreach (var item in Handlers.Where(h => eventType == h.Key || eventType.IsAssignableFrom(h.Key)))
+        foreach (var item in Handlers.Where(h => eventType == h.Key || h.Key.IsAssignableFrom(eventType)))
         {
             handlers.Add(new EventTypeWithEventHandlers(item.Key, item.Value));
         }
@@ -102,7 +102,7 @@ public class EventBus : IEventBus
     {
         foreach (var handlerWithEventData in GetHandler(eventType))
         {
-            foreach (var handlerInstance in handlerWithEventData.EventHandlers)
+            foreach (var handlerInstance in handlerWithEventData.EventHandlers.Locking(h => h.ToList()))
             {
                 TriggerHandler(handlerInstance, handlerWithEventData.EventType, eventData, exceptions);
             }

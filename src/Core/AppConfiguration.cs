@@ -248,14 +248,14 @@ namespace GaltaTra.Core
                 return;
             }
 
-            // Entries without an IP address are replaced by null rather than removed, so the
-            // written list keeps null elements in their positions.
+            // Entries without an IP address are removed, so the written list holds configured
+            // cameras only.
             for (int i = 0; i < config.Videos.Count; i++)
             {
                 var video = config.Videos[i];
                 if (string.IsNullOrWhiteSpace(video.IPAddress))
                 {
-                    config.Videos[i] = null;
+                    config.Videos.RemoveAt(i--);
                     continue;
                 }
 

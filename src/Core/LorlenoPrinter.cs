@@ -76,8 +76,12 @@ public class LorlenoPrinter
         
         try
         {
-            FillFillCells(model, fillFile);
-            FillFillCellQRCodeAndPrint(model, fillFile);
+            // One workbook serves each direction, so tickets of that direction print one at a time.
+            lock (fillFile)
+            {
+                FillFillCells(model, fillFile);
+                FillFillCellQRCodeAndPrint(model, fillFile);
+            }
         }
         catch (Exception ex)
         {

@@ -46,9 +46,11 @@ public partial class FrmConfig : Form
     private void LoadPortNames()
     {
         var portNames = SerialPort.GetPortNames();
+        cmbPortName.Items.Clear();
         cmbPortName.Items.AddRange(portNames);
         // The leading empty item lets the traffic light stay unassigned. Choosing it saves an
         // empty port name.
+        cmbTrafficLightPortName.Items.Clear();
         cmbTrafficLightPortName.Items.Add(string.Empty);
         cmbTrafficLightPortName.Items.AddRange(portNames);
     }

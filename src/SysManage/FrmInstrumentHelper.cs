@@ -156,6 +156,8 @@ namespace GaltaTra.SysManage
                 serialPort.Open(); //打开串口
                 // 添加数据接收事件处理程序
                 serialPort.DataReceived += dataReceived;
+                // Closing the dialog before enough data arrived releases the port as well.
+                FormClosed += (s, e) => { serialPort.DataReceived -= dataReceived; serialPort.Close(); };
             }
             catch { LorlenoUtils.ShowErrorMessage("串口打开错误！"); }
         }

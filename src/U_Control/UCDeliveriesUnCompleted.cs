@@ -50,7 +50,8 @@ public partial class UCDeliveriesUnCompleted : UserControl
 
         gridMain.CellMouseDoubleClick += (sender, e) =>
         {
-            if (e.Button == MouseButtons.Left)
+            // A header has no record to select.
+            if (e.Button == MouseButtons.Left && e.RowIndex >= 0)
             {
                 SelectRow(e.RowIndex, e.ColumnIndex);
                 SelectTemp();

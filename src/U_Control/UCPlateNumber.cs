@@ -72,6 +72,7 @@ public partial class UCPlateNumber : UserControl
         btnRecognition.Click += async (sender, e) =>
         {
             ResetUI();
+            BindSource();
             // Setting Text raises TextChanged, which starts the debounced lookup.
             cmbPlateNumber.Text = await onRecognition?.Invoke();
             if (string.IsNullOrWhiteSpace(cmbPlateNumber.Text))

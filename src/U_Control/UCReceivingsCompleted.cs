@@ -112,7 +112,7 @@ namespace GaltaTra.U_Control
             // Load the full record before deleting it, so the log entry below can still read its
             // weights and numbers after the row is gone.
             var weighing = _weighingService.GetById(weighingId);
-            var isOk = _weighingService.DeleteById(weighing!.Id);
+            var isOk = _weighingService.DeleteById(weighingId);
             if (!isOk)
             {
                 LorlenoUtils.ShowErrorMessage("删除失败!");

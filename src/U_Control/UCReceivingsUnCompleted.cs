@@ -69,7 +69,8 @@ namespace GaltaTra.U_Control
 
             gridMain.CellMouseDoubleClick += new DataGridViewCellMouseEventHandler((sender, e) =>
             {
-                if (e.Button == MouseButtons.Left)
+                // A header has no record to select.
+                if (e.Button == MouseButtons.Left && e.RowIndex >= 0)
                 { 
                     SelectRow(e.RowIndex, e.ColumnIndex);
                     SelectTemp();

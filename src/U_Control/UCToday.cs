@@ -56,7 +56,7 @@ public class UCToday : UserControl
         // ROUND to two places: net weights 1.234 and 2.345 give 3.58.
         var sql = @"SELECT Material, Kind, COUNT(1) AS Count, ROUND(SUM(NetWeight), 2) AS Amount
                         FROM Weighing
-                        WHERE Direction = @Direction AND " + timeField + @" BETWEEN @StartTime AND @EndTime
+                        WHERE Direction = @Direction AND " + timeField + @" >= @StartTime AND " + timeField + @" < @EndTime
                         GROUP BY Material, Kind";
         var connectionString = "Data Source=mds.db;Password=YOUR_DB_PASSWORD";
         using var connection = new SqliteConnection(connectionString);

@@ -67,14 +67,13 @@ namespace GaltaTra.U_Control
 
         /// <summary>
         /// Inbound weighings count as done on the day of their tare time, outbound ones on the day
-        /// of their gross time. BETWEEN includes both ends, so a row stamped exactly at next
-        /// midnight is counted today too. Example: today 00:00 through tomorrow 00:00.
+        /// of their gross time, from today 00:00 up to but not including tomorrow 00:00.
         /// </summary>
         private void GetReceivingsCompleted()
         {
             var sql = @"SELECT COUNT(1) FROM Weighing
                         WHERE Direction = @Direction
-                        AND TareWeightTime BETWEEN @StartTime AND @EndTime";
+                        AND TareWeightTime >= @StartTime AND TareWeightTime < @EndTime";
 
             using (var db = new SqliteConnection(ConnectionString))
             {
@@ -86,7 +85,7 @@ namespace GaltaTra.U_Control
         {
             var sql = @"SELECT COUNT(1) FROM Weighing
                         WHERE Direction = @Direction
-                        AND GrossWeightTime BETWEEN @StartTime AND @EndTime";
+                        AND GrossWeightTime >= @StartTime AND GrossWeightTime < @EndTime";
 
             using (var db = new SqliteConnection(ConnectionString))
             {

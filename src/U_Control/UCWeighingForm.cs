@@ -151,8 +151,8 @@ namespace GaltaTra.U_Control
         /// <summary>
         /// Routes a save to one of three paths: with no selected pending record and a vehicle tare
         /// of 0 it stores a first weighing; with a nonzero tare it finishes in one pass using that
-        /// tare; with a selected pending record it completes it. Exceptions are only logged, so the
-        /// operator sees no message when a save throws.
+        /// tare; with a selected pending record it completes it. An exception is logged and shown to
+        /// the operator as a failed weighing.
         /// </summary>
         private async Task SaveAsync()
         {
@@ -175,6 +175,7 @@ namespace GaltaTra.U_Control
             catch (Exception ex)
             {
                 Logger.LogError($"称重失败！ {ex.Message}");
+                LorlenoUtils.ShowErrorMessage("称重失败!");
             }
 
         }
@@ -386,12 +387,12 @@ namespace GaltaTra.U_Control
                 return;
             }
 
-            // Material and kind are looked up by the names stored on the pending record. First
-            // throws if a material or kind has since been renamed or disabled.
-            var material = _materialSource.First(m => m.Name == _weighingTemp.Material && m.Direction == _weighingTemp.Direction);
+            // Material and kind are looked up by the names stored on the pending record; one since
+            // renamed or disabled is not found.
+            var material = _materialSource.FirstOrDefault(m => m.Name == _weighingTemp.Material && m.Direction == _weighingTemp.Direction);
             // The result is not used below. Volume is computed from the kind selected in the combo
             // box.
-            Kind kind = _weighingTemp.Kind.IsNullOrEmpty() ? new Kind() : _kindSource.First(m => m.MaterialId == material.Id && m.Name == _weighingTemp.Kind);
+            Kind kind = _weighingTemp.Kind.IsNullOrEmpty() ? new Kind() : _kindSource.FirstOrDefault(m => m.MaterialId == material?.Id && m.Name == _weighingTemp.Kind);
             // Photos are indexed [0] and [1] without a check, so the capture handler must return
             // at least two paths. With no handler subscribed, awaiting the null result throws.
             var images = await CapturePicturesAsync?.Invoke();

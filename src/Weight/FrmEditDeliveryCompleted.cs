@@ -174,6 +174,8 @@ public partial class FrmEditDeliveryCompleted : Form
         var success = _weighingService.Update(_model, "WHERE Id = @Id");
         if (!success)
         {
+            // The stored record is read back, so a second save starts again from its values.
+            _model = _weighingService.GetById(_model.Id) ?? _model;
             LorlenoUtils.ShowErrorMessage("保存失败!");
             return;
         }

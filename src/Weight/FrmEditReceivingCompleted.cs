@@ -23,7 +23,7 @@ public class FrmEditReceivingCompleted: Form
         private List<Material> _materialSource;
         private List<Kind> _kindSource;
         private List<Unit> _unitSource;
-        private readonly Weighing? _model;
+        private Weighing? _model;
         private readonly LorlenoPrinter LorlenoPrinter = LorlenoPrinter.Instance;
         private System.ComponentModel.IContainer components;
         private GroupBox gbBase;
@@ -197,6 +197,8 @@ public class FrmEditReceivingCompleted: Form
             var result = _weighingService.Update(_model, $"WHERE Id = @{nameof(_model.Id)}");
             if (!result)
             {
+                // The stored record is read back, so a second save starts again from its values.
+                _model = _weighingService.GetById(_model.Id) ?? _model;
                 LorlenoUtils.ShowErrorMessage("保存失败!");
                 return;
             }

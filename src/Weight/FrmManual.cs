@@ -57,18 +57,18 @@ namespace GaltaTra.Weight
                 dateGrossWeightTime.Value = DateTime.Now;
                 dateTareTime.Value = DateTime.Now;
             };
-            // On any close other than a successful save, the photos are released and the copied
+            // On any close the photos are released; other than after a successful save, the copied
             // files are deleted so no orphaned images stay on disk. Images are disposed first
             // because Image.FromFile keeps the file locked.
             Closing += (sender, e) =>
             {
+                _listPics.ForEach(m =>
+                {
+                    m.Image?.Dispose();
+                    m.Image = null;
+                });
                 if (DialogResult != DialogResult.OK)
                 {
-                    _listPics.ForEach(m =>
-                    {
-                        m.Image?.Dispose();
-                        m.Image = null;
-                    });
                     _listImagePath.ForEach(m => LorlenoUtils.DeleteIfExists(m));
                 }
             };
@@ -110,11 +110,11 @@ namespace GaltaTra.Weight
             if (_fileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The previous image is disposed and its copied file deleted before the new copy,
-                // so each slot owns at most one file. If the copy fails, the slot is left empty
-                // but still holds the old path.
+                // so each slot owns at most one file. If the copy fails, the slot is left empty.
                 _listPics[index].Image?.Dispose();
                 _listPics[index].Image = null;
                 LorlenoUtils.DeleteIfExists(_listImagePath[index]);
+                _listImagePath[index] = string.Empty;
                 try
                 {
                     var path = LorlenoUtils.GenerateImagePath();
@@ -194,8 +194,8 @@ namespace GaltaTra.Weight
         private void Save()
         {
             if (!ValidateInput()) { return; }
-            // The ticket number is dated from the first weighing: tare time for receiving, gross
-            // time for dispatching.
+            // The ticket number is dated from the later weighing, which finishes the load as in the
+            // weighing window: tare time for receiving, gross time for dispatching.
             var poundTime = rdDirectionIn.Checked ? dateTareTime.Value : dateGrossWeightTime.Value;
             var model = new Weighing
             {

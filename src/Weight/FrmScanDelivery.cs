@@ -127,6 +127,7 @@ namespace GaltaTra.Weight
             picImage.Image?.Dispose();
             picImage.Image = null;
             LorlenoUtils.DeleteIfExists(_imagePath);
+            _imagePath = string.Empty;
             try
             {
                 var imagePath = LorlenoUtils.GenerateImagePath();

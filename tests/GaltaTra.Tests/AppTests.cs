@@ -119,6 +119,10 @@ public class AppTests : InTempFolder
         Assert.Equal(("Hikvision", "127.0.0.1", 1), (video.Brand, video.IPAddress, video.Channel));
         Assert.Equal("/dev/ttyS1", saved.TrafficLight.PortName);
         Assert.Equal(new[] { "admin", "zs" }, saved.UserNames);
+
+        // Opened again, as from the main window, 系统配置 lists each port once.
+        Run(() => FrmConfig.Instance.ShowDialog(), config => config.DialogResult = DialogResult.Cancel);
+        Assert.Equal(System.IO.Ports.SerialPort.GetPortNames().Length + 1, Get<ComboBox>(FrmConfig.Instance, "cmbTrafficLightPortName").Items.Count);
     }
 
     [Fact]

@@ -128,30 +128,43 @@ public class DataLayerTests : InTempFolder
         Assert.Equal(3, config.Instrument.NumberStart);
         Assert.Equal("Hikvision", config.Videos[0].Brand);
         Assert.Equal(2, config.Videos[0].Channel);
-        Assert.Null(config.Videos[1]);
+        Assert.Single(config.Videos);
         Assert.Equal(new[] { "admin" }, config.UserNames);
 
         File.WriteAllText("appsettings.json", "{ not json");
         Assert.Null(ConfigHelper.LoadConfig());
     }
 
-    private class Handler : IEventHandler<string>
+    private class Handler<T> : IEventHandler<T>
     {
-        public List<string> Seen { get; } = new();
+        public List<T> Seen { get; } = new();
 
-        public void HandleEvent(string eventData) => Seen.Add(eventData);
+        public Action Then { get; set; }
+
+        public void HandleEvent(T eventData)
+        {
+            Seen.Add(eventData);
+            Then?.Invoke();
+        }
     }
 
     [Fact]
-    public void EventBusDeliversToSubscribersUntilTheyUnsubscribe()
+    public void EventBusDeliversToSubscribersOfTheTypeAndItsBaseTypesUntilTheyUnsubscribe()
     {
         var bus = new EventBus();
-        var handler = new Handler();
+        var handler = new Handler<string>();
+        var baseHandler = new Handler<object>();
         bus.Subscribe<string>(handler);
+        bus.Subscribe<object>(baseHandler);
         bus.Publish("one");
-        bus.Unsubscribe<string>(handler);
+        var other = new object();
+        bus.Publish(other);
+        // A handler may unsubscribe itself while the event is delivered.
+        handler.Then = () => bus.Unsubscribe<string>(handler);
         bus.Publish("two");
-        Assert.Equal(new[] { "one" }, handler.Seen);
+        bus.Publish("three");
+        Assert.Equal(new[] { "one", "two" }, handler.Seen);
+        Assert.Equal(new[] { "one", other, "two", "three" }, baseHandler.Seen);
     }
 
     private static List<(int number, string display, bool stable)> Feed(InstrumentOptions options, params string[] lines)

@@ -194,12 +194,21 @@ public class ReportTests : InTempFolder
         });
         Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, shown);
 
+        // A save that the database refuses, then one that it takes.
+        void Trigger(string sql)
+        {
+            using var conn = new Microsoft.Data.Sqlite.SqliteConnection(GlobalConsts.ConnectionString);
+            Dapper.SqlMapper.Execute(conn, sql);
+        }
         var seen = Run(() => Click(form, "btnModify"), DialogResult.No, dlg =>
         {
             Set(dlg, "txtDeductWeight", "1.5");
+            Trigger("CREATE TRIGGER Refuse BEFORE UPDATE ON Weighing BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            Click(dlg, "btnSave");
+            Trigger("DROP TRIGGER Refuse");
             Click(dlg, "btnSave");
         });
-        Assert.Equal(new[] { "是否打印磅单？" }, seen);
+        Assert.Equal(new[] { "保存失败!", "是否打印磅单？" }, seen);
         Assert.Equal(("1_" + prefix + "1", 1.5, pictured.NetWeight - 1), (Row(pictured.Id).No, Row(pictured.Id).DeductWeight, Row(pictured.Id).NetWeight));
         Assert.Contains("1_" + prefix + "1", Cells(form, "gridMain", "clmNo"));
 

@@ -344,9 +344,17 @@ public class WeighingTests : InTempFolder
             Click(scan, "btnScan");
             Click(scan, "btnSave");
         });
-        var temp = Assert.Single(Rows<WeighingTemp>());
+        // The scan dialog is shown again for the next load and scans again.
+        Fill(true, "京D00002", "砂", "中砂", "甲公司");
+        Set(_form, "txtDeliveryWeight", "18");
+        Weigh(scan =>
+        {
+            Click(scan, "btnScan");
+            Click(scan, "btnSave");
+        });
+        Assert.All(Rows<WeighingTemp>(), t => Assert.True(File.Exists(t.Image3)));
+        var temp = Rows<WeighingTemp>().Single(t => t.PlateNumber == "京D00001");
         Assert.Equal(20.5, temp.DeliveryWeight);
-        Assert.True(File.Exists(temp.Image3));
 
         DoubleClick(Tab<UserControl>("ucReceivingsUnCompleted"), "clmPlateNumber", "京D00001");
         Scale(11);
@@ -505,8 +513,14 @@ public class WeighingTests : InTempFolder
         seen.AddRange(Run(() => Click(_form, "btnWeighing")));
         Scale(30, stable: false);
         seen.AddRange(Run(() => Click(_form, "btnWeighing")));
+        // A camera that fails while the photos are taken.
+        Func<Task<List<string>>> broken = () => throw new IOException("camera");
+        _form.CapturePicturesAsync += broken;
+        Scale(30);
+        seen.AddRange(Run(() => Click(_form, "btnWeighing")));
+        _form.CapturePicturesAsync -= broken;
 
-        Assert.Equal(new[] { "请输入车牌号！", "重量不正确，暂时不能称重。", "重量不稳定，暂时不能称重。" }, seen);
+        Assert.Equal(new[] { "请输入车牌号！", "重量不正确，暂时不能称重。", "重量不稳定，暂时不能称重。", "称重失败!" }, seen);
         Assert.Empty(Rows<WeighingTemp>());
         Assert.Empty(Rows<Weighing>());
     }
