@@ -386,10 +386,11 @@ public class FrmDeliveries : Form
 
     private void BindCmbKind()
     {
-        // The blank material item has no Id. In that case the kind combo is left as it is.
+        // The blank material item has no Id. In that case the kind combo is emptied, as at start.
         var materialId = cmbMaterial.SelectedValue?.ToString();
         if (string.IsNullOrEmpty(materialId))
         {
+            cmbKind.DataSource = null;
             return;
         }
         var lst = _kindSource.Where(m => m.MaterialId == materialId).ToList();

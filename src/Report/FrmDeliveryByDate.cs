@@ -206,10 +206,11 @@ namespace GaltaTra.Report
         private void BindCmbKind()
         {
             var materialId = cmbMaterial.SelectedValue?.ToString();
-            // The blank material entry gives no id, so the kind list is left as it was rather than
-            // rebuilt.
+            // The blank material entry gives no id, so the kind list is emptied, as at start, rather
+            // than rebuilt.
             if (string.IsNullOrEmpty(materialId))
             {
+                cmbKind.DataSource = null;
                 return;
             }
 

@@ -216,9 +216,10 @@ public partial class FrmDeliveryByUnit : Form
     private void BindCmbKind()
     {
         var materialId = cmbMaterial.SelectedValue?.ToString();
-        // The blank material has no Id, so the kind list is not rebound in that case.
+        // The blank material has no Id, so the kind list is emptied, as at start, not rebound.
         if (string.IsNullOrEmpty(materialId))
         {
+            cmbKind.DataSource = null;
             return;
         }
 

@@ -207,7 +207,8 @@ namespace GaltaTra.Report
             var materialId = this.cmbMaterial.SelectedValue?.ToString();
             if (string.IsNullOrEmpty(materialId))
             {
-                // When no material is selected, the kind list keeps whatever it was last bound to.
+                // When no material is selected, the kind list is emptied, as at start.
+                this.cmbKind.DataSource = null;
                 return;
             }
 

@@ -208,11 +208,12 @@ namespace GaltaTra.Report
 
         private void BindCmbKind()
         {
-            // The blank first entry has no Id, so this returns early and cmbKind keeps whatever
-            // list it last had.
+            // The blank first entry has no Id, so this empties cmbKind, as at start, and returns
+            // early.
             string materialId = this.cmbMaterial.SelectedValue?.ToString();
             if (string.IsNullOrEmpty(materialId))
             {
+                this.cmbKind.DataSource = null;
                 return;
             }
             var source = _kindSource.Where(m => m.MaterialId == materialId).ToList();

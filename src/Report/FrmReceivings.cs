@@ -324,7 +324,10 @@ namespace GaltaTra.Report
         {
             string materialId = cmbMaterial.SelectedValue?.ToString();
             if (string.IsNullOrEmpty(materialId))
+            {
+                cmbKind.DataSource = null;
                 return;
+            }
             var kinds = _kindSource.Where(m => m.MaterialId == materialId).ToList();
             kinds.Insert(0, new Kind());
             cmbKind.ValueMember = "Id";

@@ -76,6 +76,11 @@ namespace GaltaTra.Report
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The loaded photos are released with the form, which unlocks their files.
+                _picboxs.ForEach(m => m.Image?.Dispose());
+            }
             base.Dispose(disposing);
         }
 

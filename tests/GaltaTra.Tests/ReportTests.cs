@@ -187,12 +187,16 @@ public class ReportTests : InTempFolder
         RightClick(prefix + "1");
         Assert.True(menu.Visible);
         var shown = new List<int>();
+        var loaded = new List<Image>();
         Run(() => Click(form, "btnImages"), dlg =>
         {
             shown.AddRange(Enumerable.Range(1, 6).Where(i => Get<PictureBox>(dlg, "img" + i).Image != null));
+            loaded.AddRange(Enumerable.Range(1, 6).Select(i => Get<PictureBox>(dlg, "img" + i).Image));
             dlg.DialogResult = DialogResult.Cancel;
         });
         Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, shown);
+        // The closed dialog has released its photos (a disposed image no longer answers).
+        Assert.All(loaded, m => Assert.Throws<ArgumentException>(() => m.Width));
 
         var seen = Run(() => Click(form, "btnModify"), DialogResult.No, dlg =>
         {
