@@ -28,14 +28,15 @@ public partial class FrmVideos : Form
 
     private async Task LoadVideoAsync()
     {
-        // Any failure while starting feeds is swallowed, and the feeds after the failing one are
-        // not started.
+        // A feed that fails to start is logged and the next one still starts; any other failure
+        // is logged here.
         try
         {
             await RealPlayAsync();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            MdsLogger.Instance.LogError($"视频监控加载失败 {ex.Message}");
         }
     }
 
@@ -48,7 +49,16 @@ public partial class FrmVideos : Form
             // video1 and video2 start.
             var option = options.Skip(i).Take(1).FirstOrDefault();
             if (option != null)
-                await _videos[i].RealPlayAsync(option);
+            {
+                try
+                {
+                    await _videos[i].RealPlayAsync(option);
+                }
+                catch (Exception ex)
+                {
+                    MdsLogger.Instance.LogError($"视频设备【{option.IPAddress}】启动失败 {ex.Message}");
+                }
+            }
         }
     }
 

@@ -45,6 +45,12 @@ namespace GaltaTra.Instruments
         private bool _isSentReset = false;
 
         /// <summary>
+        /// Held while a reading is set and sent, since the silence timer and the serial port call
+        /// in on different threads.
+        /// </summary>
+        private readonly object _lock = new object();
+
+        /// <summary>
         /// 已获取到的数据是否与已发送到控制层的数据有改变
         /// </summary>
         private bool IsChanged
@@ -72,8 +78,11 @@ namespace GaltaTra.Instruments
                 // path. The UI then sees an empty scale and DataReset can fire.
                 _instrumentService.ReceiveNoData += data =>
                 {
-                    SetCurrent(data);
-                    SendData();
+                    lock (_lock)
+                    {
+                        SetCurrent(data);
+                        SendData();
+                    }
                 };
             }
             return result;
@@ -106,9 +115,12 @@ namespace GaltaTra.Instruments
             // NumberStart is 1-based. With the defaults 3 and 6 this takes characters 3 to 8, i.e.
             // indices 2 to 7. Lines shorter than DataLength, 11 by default, never reach here.
             string number = data.Substring(_options.NumberStart - 1, _options.NumberLength);
-            HandleNumber(number);
+            lock (_lock)
+            {
+                HandleNumber(number);
 
-            SendData();
+                SendData();
+            }
         }
 
         /// <summary>

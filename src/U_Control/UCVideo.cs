@@ -33,9 +33,12 @@ public class UCVideo : UserControl
         _videoService = _videoServiceFactory.Create(options.Brand);
         await _videoService.RealPlayAsync(_videoOptions, video.Handle);
             
-        // Added on every call, so repeated playback adds another handler each time.
-        video.DoubleClick += (s, e) => { OnDoubleClick(e); };
+        // Removed before it is added, so repeated playback keeps a single handler.
+        video.DoubleClick -= VideoDoubleClick;
+        video.DoubleClick += VideoDoubleClick;
     }
+
+    private void VideoDoubleClick(object sender, EventArgs e) => OnDoubleClick(e);
 
     /// <summary>
     /// Returns the saved image path, or an empty string when nothing is playing or capture fails.

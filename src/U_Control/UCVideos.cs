@@ -71,16 +71,16 @@ namespace GaltaTra.U_Control
         /// </summary>
         public async Task LoadVideoAsync()
         {
-            // Load failures, including a failed recognition init, are swallowed. If playback
-            // throws, the recognition service is never initialized and OnRecognitionLoaded never
-            // fires.
+            // A camera that fails to start is logged and the next one, then recognition, still
+            // start; any other load failure, including a failed recognition init, is logged here.
             try
             {
                 await RealPlayAsync();
                 await LoadRecognitionServiceAsync();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MdsLogger.Instance.LogError($"视频加载失败 {ex.Message}");
             }
         }
 
@@ -95,7 +95,14 @@ namespace GaltaTra.U_Control
                 var option = options.Skip(i).Take(1).FirstOrDefault();
                 if (option != null)
                 {
-                    await _videos[i].RealPlayAsync(option);
+                    try
+                    {
+                        await _videos[i].RealPlayAsync(option);
+                    }
+                    catch (Exception ex)
+                    {
+                        MdsLogger.Instance.LogError($"视频设备【{option.IPAddress}】启动失败 {ex.Message}");
+                    }
                 }
             }
         }
@@ -121,7 +128,9 @@ namespace GaltaTra.U_Control
             // Image.FromFile keeps the file open until that image is disposed.
             if (!string.IsNullOrWhiteSpace(img1) && System.IO.File.Exists(img1))
             {
+                var previous = imageLeft.Image;
                 imageLeft.Image = Image.FromFile(img1);
+                previous?.Dispose();
             }
             else
             {
@@ -131,7 +140,9 @@ namespace GaltaTra.U_Control
             
             if (!string.IsNullOrWhiteSpace(img2) && System.IO.File.Exists(img2))
             {
+                var previous = imageRight.Image;
                 imageRight.Image = Image.FromFile(img2);
+                previous?.Dispose();
             }
             else
             {

@@ -1,3 +1,4 @@
+using System.Reflection;
 using GaltaTra.Core;
 using GaltaTra.Devices.LicensePlateRecognition;
 using GaltaTra.Devices.Scans.Eloam;
@@ -57,6 +58,22 @@ public class DeviceTests : InTempFolder
 
         service.Close(options);
         Assert.False(Pump(service.CapturePictureAsync(options, LorlenoUtils.GenerateImagePath())));
+    }
+
+    [Fact]
+    public void VideoTileGoesFullSizeOnADoubleClickAfterLoadingAgain()
+    {
+        GlobalConsts.AppConfig = new AppConfiguration { Videos = [new() { Brand = "Hikvision", IPAddress = "127.0.0.1" }] };
+        using var videos = new U_Control.UCVideos { Parent = _view };
+        Pump(videos.LoadVideoAsync());
+        videos.CloseVideo();
+        Pump(videos.LoadVideoAsync());
+        var tile = Get<U_Control.UCVideo>(videos, "ucVideoLeft");
+
+        // One double click on the left picture, as the user gives it, shows that tile alone.
+        typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<PictureBox>(tile, "video"), [EventArgs.Empty]);
+        Assert.Same(Get<GroupBox>(videos, "gbVideos"), tile.Parent);
+        videos.CloseVideo();
     }
 
     [Fact]

@@ -64,6 +64,7 @@ public class TrafficLight
         {
             _serialPort.Close();
         }
+        _isOpened = false;
     }
 
     private void TurnAllOff()

@@ -49,7 +49,7 @@ namespace GaltaTra.Devices.LicensePlateRecognition.LPKernelEx
             int nColorOrder = 1,
             bool bVertCompress = false,
             int nMinPlateWidth = 60,
-            int nMaxPlateWidth = 400,
+            int nMaxPlateWidth = 399,
             bool bDwordAligned = true,
             bool bInputHalfHeightImage = false,
             bool OutputSingleFrame = true,

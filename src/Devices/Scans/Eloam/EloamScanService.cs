@@ -6,8 +6,8 @@ namespace GaltaTra.Devices.Scans.Eloam
     public partial class EloamScanService : IScanService
     {
         /// <summary>
-        /// Handles are replaced on device arrival and released on removal; they stay zero until a
-        /// device arrives.
+        /// Handles are replaced on device arrival, and released and zeroed on removal; they stay
+        /// zero until a device arrives.
         /// </summary>
         private IntPtr _deviceHandle;
         private IntPtr _videoHandle;
@@ -75,6 +75,8 @@ namespace GaltaTra.Devices.Scans.Eloam
             {
                 EloamSDK.EloamVideo_Release(_videoHandle);
                 EloamSDK.EloamDevice_Release(_deviceHandle);
+                _videoHandle = IntPtr.Zero;
+                _deviceHandle = IntPtr.Zero;
             }
         }
     }

@@ -67,8 +67,8 @@ namespace GaltaTra.Devices.Video.Hikvision
         }
 
         /// <summary>
-        /// Stops the preview without waiting for the result, logs out and removes the entry, so the
-        /// next RealPlayAsync builds a fresh config.
+        /// Stops the preview, then logs out and removes the entry, so the next RealPlayAsync builds
+        /// a fresh config.
         /// </summary>
         public void Close(VideoOptions option)
         {
@@ -80,7 +80,7 @@ namespace GaltaTra.Devices.Video.Hikvision
             if (config.PlaySuccess)
             {
                 //结束预览
-                Task.Run(() => HikvisionSDK.NET_DVR_StopRealPlay(config.PlayHandle));
+                HikvisionSDK.NET_DVR_StopRealPlay(config.PlayHandle);
                 Logger.LogInformation($"海康视频设备【{config.IPAddress},通道{config.Channel}】停止预览");
             }
             if (config.LoginSuccess)

@@ -42,7 +42,7 @@ namespace GaltaTra.Devices.Video.Tplink
         {
             Logger = MdsLogger.Instance;
             _configs = new ConcurrentDictionary<string, VideoConfig>();
-            reqControllers = new Hashtable();
+            reqControllers = Hashtable.Synchronized(new Hashtable());
 
             _loginCallback = new SDKReqCallback(LoginCallback);
             _connectDevCallback = new SDKReqCallback(ConnectDevCallback);
@@ -109,7 +109,8 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// Stops the preview and removes the entry, so the next RealPlayAsync builds a fresh config.
+        /// Stops the preview, deletes the player and device and removes the entry, so the next
+        /// RealPlayAsync builds a fresh config.
         /// </summary>
         public void Close(VideoOptions option)
         {
@@ -124,6 +125,7 @@ namespace GaltaTra.Devices.Video.Tplink
                 SDKPlayerStopPreview(config.PlayerHandle);
                 Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】停止预览");
             }
+            DeleteHandles(config);
             _configs.TryRemove($"{option.IPAddress}:{option.Channel}", out _);
         }
 
@@ -160,6 +162,8 @@ namespace GaltaTra.Devices.Video.Tplink
             if (SDKInitDevice(config.DevHandle, config.IPAddress, 80) < 0)
             {
                 Logger.LogError($"TPLink视频设备 {config.IPAddress} 初始化失败");
+                SDKDeleteDevice(config.DevHandle);
+                config.DevHandle = IntPtr.Zero;
                 return;
             }
             var reqId = SDKReqLogin(config.DevHandle, _loginCallback, IntPtr.Zero, config.UserName, config.Password);
@@ -220,8 +224,8 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// Clears configs without releasing device or player handles, then stops the SDK app
-        /// context.
+        /// Stops each preview and deletes its player and device, clears configs, then stops the
+        /// SDK app context.
         /// </summary>
         public void Dispose()
         {
@@ -229,10 +233,36 @@ namespace GaltaTra.Devices.Video.Tplink
             {
                 return;
             }
+            foreach (var config in _configs.Values)
+            {
+                if (config.PlayerHandle != IntPtr.Zero)
+                {
+                    SDKPlayerStopPreview(config.PlayerHandle);
+                }
+                DeleteHandles(config);
+            }
             _configs.Clear();
             SDKAppReqStop(null, IntPtr.Zero, 1);
             _loaded = false;
             Logger.LogInformation("TPLink视频设备卸载成功");
+        }
+
+        /// <summary>
+        /// Deletes the player and the device and clears both handles, so a late callback finds no
+        /// handle to use.
+        /// </summary>
+        private static void DeleteHandles(VideoConfig config)
+        {
+            if (config.PlayerHandle != IntPtr.Zero)
+            {
+                SDKDeletePlayer(config.PlayerHandle);
+                config.PlayerHandle = IntPtr.Zero;
+            }
+            if (config.DevHandle != IntPtr.Zero)
+            {
+                SDKDeleteDevice(config.DevHandle);
+                config.DevHandle = IntPtr.Zero;
+            }
         }
 
         /// <summary>
@@ -256,9 +286,10 @@ namespace GaltaTra.Devices.Video.Tplink
             //连接设备
             int reqID = SDKReqConnectDev(controller.DevHandle, _connectDevCallback, IntPtr.Zero);
             // A negative request id means the connect request was not issued, so the chain stops
-            // here with nothing logged.
+            // here.
             if (reqID < 0)
             {
+                Logger.LogError($"TPLink视频设备【{controller.IPAddress}】连接请求失败");
                 return;
             }
             reqControllers.Add(reqID, controller);
@@ -299,6 +330,7 @@ namespace GaltaTra.Devices.Video.Tplink
             }
             if (resp.iError < 0)
             {
+                Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
             VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
