@@ -86,11 +86,6 @@ void *SDKCreateDevice(void)
     return started ? calloc(1, sizeof(Device)) : NULL;
 }
 
-void SDKDeleteDevice(void *handle)
-{
-    free(handle);
-}
-
 int SDKInitDevice(void *handle, const char *address, int port)
 {
     Device *dev = handle;
@@ -123,11 +118,6 @@ void *SDKCreatePlayer(SDKPlayerCallbackContext ctx)
     Player *player = calloc(1, sizeof *player);
     if (player) player->ctx = ctx;
     return player;
-}
-
-void SDKDeletePlayer(void *handle)
-{
-    free(handle);
 }
 
 int SDKPlayerStartPreview(void *handle, void *dev, int channel, int quality, void *wnd)

@@ -25,9 +25,6 @@ namespace GaltaTra.Devices.Video.Tplink
         // 创建一个设备句柄, 这个句柄用来设置该设备的IP地址, 端口, 以及登陆等操作, 调用函数中传入本函数返回的设备句柄
         [DllImport(SDKPATH)] public static extern IntPtr SDKCreateDevice();
 
-        // 销毁设备句柄
-        [DllImport(SDKPATH)] public static extern void SDKDeleteDevice(IntPtr pDevHandle);
-
         // 设置指定设备的IP地址与端口
         [DllImport(SDKPATH)] public static extern int SDKInitDevice(IntPtr pDevHandle, string pcAddress, int iHttpPort);
 
@@ -42,9 +39,6 @@ namespace GaltaTra.Devices.Video.Tplink
 
         // 播放器创建
         [DllImport(SDKPATH)] public static extern IntPtr SDKCreatePlayer(SDKPlayerCallbackContext ctx);
-
-        // 播放器销毁
-        [DllImport(SDKPATH)] public static extern void SDKDeletePlayer(IntPtr pPlayerHandle);
 
         // 播放器启动指定通道预览
         [DllImport(SDKPATH)] public static extern int SDKPlayerStartPreview(IntPtr pPlayerHandle, IntPtr pDevHandle, int iChannel, int iQuality, IntPtr hWnd);

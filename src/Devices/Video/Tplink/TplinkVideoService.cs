@@ -109,8 +109,7 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// Stops the preview, deletes the player and device and removes the entry, so the next
-        /// RealPlayAsync builds a fresh config.
+        /// Stops the preview and removes the entry, so the next RealPlayAsync builds a fresh config.
         /// </summary>
         public void Close(VideoOptions option)
         {
@@ -125,7 +124,6 @@ namespace GaltaTra.Devices.Video.Tplink
                 SDKPlayerStopPreview(config.PlayerHandle);
                 Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】停止预览");
             }
-            DeleteHandles(config);
             _configs.TryRemove($"{option.IPAddress}:{option.Channel}", out _);
         }
 
@@ -162,8 +160,6 @@ namespace GaltaTra.Devices.Video.Tplink
             if (SDKInitDevice(config.DevHandle, config.IPAddress, 80) < 0)
             {
                 Logger.LogError($"TPLink视频设备 {config.IPAddress} 初始化失败");
-                SDKDeleteDevice(config.DevHandle);
-                config.DevHandle = IntPtr.Zero;
                 return;
             }
             var reqId = SDKReqLogin(config.DevHandle, _loginCallback, IntPtr.Zero, config.UserName, config.Password);
@@ -224,8 +220,8 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// Stops each preview and deletes its player and device, clears configs, then stops the
-        /// SDK app context.
+        /// Clears configs without releasing device or player handles, then stops the SDK app
+        /// context.
         /// </summary>
         public void Dispose()
         {
@@ -233,36 +229,10 @@ namespace GaltaTra.Devices.Video.Tplink
             {
                 return;
             }
-            foreach (var config in _configs.Values)
-            {
-                if (config.PlayerHandle != IntPtr.Zero)
-                {
-                    SDKPlayerStopPreview(config.PlayerHandle);
-                }
-                DeleteHandles(config);
-            }
             _configs.Clear();
             SDKAppReqStop(null, IntPtr.Zero, 1);
             _loaded = false;
             Logger.LogInformation("TPLink视频设备卸载成功");
-        }
-
-        /// <summary>
-        /// Deletes the player and the device and clears both handles, so a late callback finds no
-        /// handle to use.
-        /// </summary>
-        private static void DeleteHandles(VideoConfig config)
-        {
-            if (config.PlayerHandle != IntPtr.Zero)
-            {
-                SDKDeletePlayer(config.PlayerHandle);
-                config.PlayerHandle = IntPtr.Zero;
-            }
-            if (config.DevHandle != IntPtr.Zero)
-            {
-                SDKDeleteDevice(config.DevHandle);
-                config.DevHandle = IntPtr.Zero;
-            }
         }
 
         /// <summary>
