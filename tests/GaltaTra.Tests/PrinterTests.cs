@@ -108,19 +108,7 @@ public class PrinterTests : InTempFolder
     {
         var numbers = new[] { "20240105001", "20240105002", "20240105003", "20240105004" };
         foreach (var no in numbers) LorlenoPrinter.Instance.Print(NewWeighing("入库物料", no, Time, 20));
-        var printed = new List<string>();
-        for (var i = 0; i < 100 && printed.Count < numbers.Length; i++, Thread.Sleep(100))
-        {
-            try
-            {
-                printed = Directory.GetFiles("Printed").Select(f => At(new ExcelPackage(new MemoryStream(File.ReadAllBytes(f))).Workbook.Worksheets.First(), "磅单号")).ToList();
-            }
-            catch (Exception)
-            {
-                // none yet, or one still being written
-            }
-        }
-        Assert.Equal(numbers, printed.OrderBy(n => n));
+        Assert.Equal(numbers, WeighingTests.Tickets(numbers.Length));
     }
 
     [Fact]

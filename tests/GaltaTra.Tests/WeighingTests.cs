@@ -166,7 +166,7 @@ public class WeighingTests : InTempFolder
     }
 
     /// <summary>The ticket numbers on the stand-in printer's tickets, once <paramref name="count"/> are out.</summary>
-    private static List<string> Tickets(int count, string label = "磅单号")
+    internal static List<string> Tickets(int count, string label = "磅单号")
     {
         List<string> numbers = null;
         Pump(() =>
