@@ -354,7 +354,7 @@ public partial class FrmConfig : Form
         this.lblVideoChannel3 = new System.Windows.Forms.Label();
         this.txtVideoChannel3 = new System.Windows.Forms.TextBox();
         this.gbTrafficLight = new System.Windows.Forms.GroupBox();
-        this.lblcmbTrafficLightPortName = new System.Windows.Forms.Label();
+        this.lblTrafficLightPortName = new System.Windows.Forms.Label();
         this.cmbTrafficLightPortName = new System.Windows.Forms.ComboBox();
         this.gbUserNames = new System.Windows.Forms.GroupBox();
         this.txtUserNames = new System.Windows.Forms.TextBox();
@@ -903,7 +903,7 @@ public partial class FrmConfig : Form
         // 
         // gbTrafficLight
         // 
-        this.gbTrafficLight.Controls.Add(this.lblcmbTrafficLightPortName);
+        this.gbTrafficLight.Controls.Add(this.lblTrafficLightPortName);
         this.gbTrafficLight.Controls.Add(this.cmbTrafficLightPortName);
         this.gbTrafficLight.Location = new System.Drawing.Point(491, 305);
         this.gbTrafficLight.Margin = new System.Windows.Forms.Padding(0);
@@ -914,15 +914,15 @@ public partial class FrmConfig : Form
         this.gbTrafficLight.TabStop = false;
         this.gbTrafficLight.Text = "信号灯";
         // 
-        // lblcmbTrafficLightPortName
+        // lblTrafficLightPortName
         // 
-        this.lblcmbTrafficLightPortName.AutoSize = true;
-        this.lblcmbTrafficLightPortName.Location = new System.Drawing.Point(39, 34);
-        this.lblcmbTrafficLightPortName.Margin = new System.Windows.Forms.Padding(0);
-        this.lblcmbTrafficLightPortName.Name = "lblcmbTrafficLightPortName";
-        this.lblcmbTrafficLightPortName.Size = new System.Drawing.Size(42, 21);
-        this.lblcmbTrafficLightPortName.TabIndex = 0;
-        this.lblcmbTrafficLightPortName.Text = "串口";
+        this.lblTrafficLightPortName.AutoSize = true;
+        this.lblTrafficLightPortName.Location = new System.Drawing.Point(39, 34);
+        this.lblTrafficLightPortName.Margin = new System.Windows.Forms.Padding(0);
+        this.lblTrafficLightPortName.Name = "lblTrafficLightPortName";
+        this.lblTrafficLightPortName.Size = new System.Drawing.Size(42, 21);
+        this.lblTrafficLightPortName.TabIndex = 0;
+        this.lblTrafficLightPortName.Text = "串口";
         // 
         // cmbTrafficLightPortName
         // 
@@ -1062,7 +1062,7 @@ public partial class FrmConfig : Form
     private Label lblVideoChannel3;
     private TextBox txtVideoChannel3;
     private GroupBox gbTrafficLight;
-    private Label lblcmbTrafficLightPortName;
+    private Label lblTrafficLightPortName;
     private ComboBox cmbTrafficLightPortName;
     private GroupBox gbUserNames;
     private TextBox txtUserNames;
