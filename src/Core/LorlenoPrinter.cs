@@ -194,8 +194,7 @@ public class LorlenoPrinter
     {
         var result = new List<FillCell>();
         int maxRow = sheet.Rows.Count;
-        int maxColumn = sheet.Columns.Count;
-        maxColumn = 20;
+        int maxColumn = 20;
         var mergedRanges = new List<string>(); 
         for (int row = 0; row < maxRow; row++)
         {
