@@ -270,15 +270,15 @@ public class LorlenoPrinter
             var cellRange2 = cell.MergedRange != null ? cell.MergedRange.EndPosition: cell.Name;
             var picture = sheet.Pictures.Add(ms, ExcelPictureFormat.Png, cellRange1, cellRange2);
             // first reset picture to square
-            var temp = picture.Position.Height;
-            var temp1 = picture.Position.Width;
+            var originalHeight = picture.Position.Height;
+            var originalWidth = picture.Position.Width;
             picture.Position.Mode = PositioningMode.Move;
             int qrCodePadding = 2;
             var square = Math.Min(picture.Position.Height, picture.Position.Width) - qrCodePadding * 2;
             picture.Position.Height = square;
             picture.Position.Width = square;
-            picture.Position.Top += (temp - picture.Position.Height) / 2;
-            picture.Position.Left += (temp1 - picture.Position.Width) / 2;
+            picture.Position.Top += (originalHeight - picture.Position.Height) / 2;
+            picture.Position.Left += (originalWidth - picture.Position.Width) / 2;
             fillFile.Workbook.Print();
         }
     }
