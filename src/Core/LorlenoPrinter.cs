@@ -266,9 +266,9 @@ public class LorlenoPrinter
             QRCodeGenerator.ECCLevel.H, 4);
         using (MemoryStream ms = new MemoryStream(qrCodeImage))
         {
-            var cellRange1 = cell.MergedRange != null ? cell.MergedRange.StartPosition: cell.Name;
-            var cellRange2 = cell.MergedRange != null ? cell.MergedRange.EndPosition: cell.Name;
-            var picture = sheet.Pictures.Add(ms, ExcelPictureFormat.Png, cellRange1, cellRange2);
+            var topLeftCell = cell.MergedRange != null ? cell.MergedRange.StartPosition: cell.Name;
+            var bottomRightCell = cell.MergedRange != null ? cell.MergedRange.EndPosition: cell.Name;
+            var picture = sheet.Pictures.Add(ms, ExcelPictureFormat.Png, topLeftCell, bottomRightCell);
             // first reset picture to square
             var originalHeight = picture.Position.Height;
             var originalWidth = picture.Position.Width;
