@@ -126,10 +126,10 @@ public class LorlenoPrinter
                 return ($"{pile.SubSection}_{pile.SubItem}");
             }
 
-            var unknown = _adviceService.GetById(data.PileNo);
-            if (unknown != null)
+            var advice = _adviceService.GetById(data.PileNo);
+            if (advice != null)
             {
-                return unknown.Description;
+                return advice.Description;
             }
             return string.Empty;
         });
