@@ -62,10 +62,9 @@ public static class LogInfoHelper
         currentInfo.LogTime = DateTime.Now;
         currentInfo.LogOperater = GlobalConsts.CurrentUser.RealName;
         currentInfo.LogContent = content;
-        var entity = currentInfo;
         try
         {
-            _logInfoService.Insert(entity);
+            _logInfoService.Insert(currentInfo);
         }
         catch (Exception ex)
         {
