@@ -29,8 +29,8 @@ public class SingleRunning
             var process = Process.GetProcessesByName(name);
             // The mutex is named after the process name and held in a static field so ownership
             // lasts for the process lifetime.
-            _mutex = new Mutex(true, name, out var running);
-            if (!running)
+            _mutex = new Mutex(true, name, out var createdNew);
+            if (!createdNew)
             {
                 Process other = process.FirstOrDefault(m => m.Id != curPro.Id);
                 if (other != null)
@@ -44,7 +44,7 @@ public class SingleRunning
                 Environment.Exit(0);
             }
 
-            return !running;
+            return !createdNew;
         }
         catch
         {
