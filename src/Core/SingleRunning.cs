@@ -26,13 +26,13 @@ public class SingleRunning
         {
             var curPro = Process.GetCurrentProcess();
             string name = curPro.ProcessName;
-            var process = Process.GetProcessesByName(name);
+            var processes = Process.GetProcessesByName(name);
             // The mutex is named after the process name and held in a static field so ownership
             // lasts for the process lifetime.
             _mutex = new Mutex(true, name, out var createdNew);
             if (!createdNew)
             {
-                Process other = process.FirstOrDefault(m => m.Id != curPro.Id);
+                Process other = processes.FirstOrDefault(m => m.Id != curPro.Id);
                 if (other != null)
                 {
                     // Show command 9 restores a minimized window before it is brought to the
