@@ -216,9 +216,9 @@ namespace GaltaTra.SysManage
             for (int i = 0; i <= dataString.Length - _dataDigits; i++)
             {
                 //提取 i 位置开始的 _dataDigits 个字符
-                string bitString = dataString.Substring(i, _dataDigits);
+                string window = dataString.Substring(i, _dataDigits);
                 //如果是以数字结尾的，并且转换成数字等于测试数的，认定为正向数据配置
-                if (pattern.IsMatch(bitString) && int.TryParse(bitString, out int parsedValue) && parsedValue == _number)
+                if (pattern.IsMatch(window) && int.TryParse(window, out int parsedValue) && parsedValue == _number)
                 {
                     // NumberStart counts from the opening delimiter. Example: body "  001250" with
                     // test number 1250 matches at window 2 ("001250"), giving NumberStart 3 and
@@ -239,9 +239,9 @@ namespace GaltaTra.SysManage
             for (int i = 0; i <= dataStringReverse.Length - _dataDigits; i++)
             {
                 //提取 i 位置开始的 _dataDigits 个字符
-                string bitString = dataStringReverse.Substring(i, _dataDigits);
+                string window = dataStringReverse.Substring(i, _dataDigits);
                 //如果是以数字结尾的，并且转换成数字等于测试数的，认定为反向数据配置
-                if (pattern.IsMatch(bitString) && int.TryParse(bitString, out int parsedValue) && parsedValue == _number)
+                if (pattern.IsMatch(window) && int.TryParse(window, out int parsedValue) && parsedValue == _number)
                 {
                     Options.DataLength = _dataLength;
                     Options.NumberStart = i + remainingCharsFromEnd;
