@@ -126,10 +126,10 @@ public class LorlenoPrinter
                 return ($"{pile.SubSection}_{pile.SubItem}");
             }
 
-            var unknown = _adviceService.GetById(data.PileNo);
-            if (unknown != null)
+            var advice = _adviceService.GetById(data.PileNo);
+            if (advice != null)
             {
-                return unknown.Description;
+                return advice.Description;
             }
             return string.Empty;
         });
@@ -194,8 +194,7 @@ public class LorlenoPrinter
     {
         var result = new List<FillCell>();
         int maxRow = sheet.Rows.Count;
-        int maxColumn = sheet.Columns.Count;
-        maxColumn = 20;
+        int maxColumn = 20;
         var mergedRanges = new List<string>(); 
         for (int row = 0; row < maxRow; row++)
         {
@@ -267,19 +266,19 @@ public class LorlenoPrinter
             QRCodeGenerator.ECCLevel.H, 4);
         using (MemoryStream ms = new MemoryStream(qrCodeImage))
         {
-            var cellRange1 = cell.MergedRange != null ? cell.MergedRange.StartPosition: cell.Name;
-            var cellRange2 = cell.MergedRange != null ? cell.MergedRange.EndPosition: cell.Name;
-            var picture = sheet.Pictures.Add(ms, ExcelPictureFormat.Png, cellRange1, cellRange2);
+            var topLeftCell = cell.MergedRange != null ? cell.MergedRange.StartPosition: cell.Name;
+            var bottomRightCell = cell.MergedRange != null ? cell.MergedRange.EndPosition: cell.Name;
+            var picture = sheet.Pictures.Add(ms, ExcelPictureFormat.Png, topLeftCell, bottomRightCell);
             // first reset picture to square
-            var temp = picture.Position.Height;
-            var temp1 = picture.Position.Width;
+            var originalHeight = picture.Position.Height;
+            var originalWidth = picture.Position.Width;
             picture.Position.Mode = PositioningMode.Move;
             int qrCodePadding = 2;
             var square = Math.Min(picture.Position.Height, picture.Position.Width) - qrCodePadding * 2;
             picture.Position.Height = square;
             picture.Position.Width = square;
-            picture.Position.Top += (temp - picture.Position.Height) / 2;
-            picture.Position.Left += (temp1 - picture.Position.Width) / 2;
+            picture.Position.Top += (originalHeight - picture.Position.Height) / 2;
+            picture.Position.Left += (originalWidth - picture.Position.Width) / 2;
             fillFile.Workbook.Print();
         }
     }
