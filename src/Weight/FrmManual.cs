@@ -183,9 +183,9 @@ namespace GaltaTra.Weight
         /// </summary>
         private void ChangeWeight()
         {
-            var grossWeight = double.TryParse(txtGrossWeight.Text.Trim(), out var d1) ? Math.Round(d1, 2) : (double)0;
-            var tare = double.TryParse(txtTare.Text.Trim(), out var d2) ? Math.Round(d2, 2) : (double)0;
-            var deductWeight = double.TryParse(txtDeductWeight.Text.Trim(), out var d3) ? Math.Round(d3, 2) : (double)0;
+            var grossWeight = double.TryParse(txtGrossWeight.Text.Trim(), out var d1) ? Math.Round(d1, 2) : 0;
+            var tare = double.TryParse(txtTare.Text.Trim(), out var d2) ? Math.Round(d2, 2) : 0;
+            var deductWeight = double.TryParse(txtDeductWeight.Text.Trim(), out var d3) ? Math.Round(d3, 2) : 0;
             // Net is rounded again to remove floating-point noise from the subtraction.
             var netWeight = Math.Round(grossWeight - tare - deductWeight, 2);
             txtNetWeight.Text = netWeight.ToString();
