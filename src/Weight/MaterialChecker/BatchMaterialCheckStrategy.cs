@@ -71,7 +71,7 @@ namespace GaltaTra.Weight.MaterialChecker
 
         private void Save()
         {
-            var sqlA = @"";
+            string sqlA;
             // A count of 1 means GenerateModel created this record in this call, so it is
             // inserted. A higher count means it was loaded from the table, so it is updated.
             if (_materialCheckRecord.Count == 1)
