@@ -71,12 +71,12 @@ namespace GaltaTra.Weight.MaterialChecker
 
         private void Save()
         {
-            string sqlA;
+            string recordSql;
             // A count of 1 means GenerateModel created this record in this call, so it is
             // inserted. A higher count means it was loaded from the table, so it is updated.
             if (_materialCheckRecord.Count == 1)
             {
-                sqlA = @"INSERT INTO MaterialCheckRecord
+                recordSql = @"INSERT INTO MaterialCheckRecord
                     (Id, Material, Kind, Unit, Weight, Count, BatchNumber, 
                         DateTime, IsEnabled)
                     VALUES (@Id, @Material, @Kind, @Unit, @Weight, @Count, @BatchNumber, 
@@ -84,12 +84,12 @@ namespace GaltaTra.Weight.MaterialChecker
             }
             else
             {
-                sqlA = @"UPDATE MaterialCheckRecord SET Weight = @Weight,
+                recordSql = @"UPDATE MaterialCheckRecord SET Weight = @Weight,
                     Count = @Count, DateTime = @DateTime, IsEnabled = @IsEnabled
                     WHERE Id = @Id";
             }
 
-            var sqlB = @"INSERT INTO MaterialCheckRecordWeighing
+            var recordWeighingSql = @"INSERT INTO MaterialCheckRecordWeighing
                     (MaterialCheckRecordId, WeighingId) VALUES
                     (@MaterialCheckRecordId, @WeighingId)";
             using var conn = new SqliteConnection("Data Source=mds.db;Password=YOUR_DB_PASSWORD");
@@ -97,8 +97,8 @@ namespace GaltaTra.Weight.MaterialChecker
             // Both writes share one transaction, so the record and its link to the weighing are
             // committed together or not at all.
             using var trans = conn.BeginTransaction();
-            conn.Execute(sqlA, _materialCheckRecord, transaction: trans);
-            conn.Execute(sqlB, _materialCheckRecordWeighing, transaction: trans);
+            conn.Execute(recordSql, _materialCheckRecord, transaction: trans);
+            conn.Execute(recordWeighingSql, _materialCheckRecordWeighing, transaction: trans);
             trans.Commit();
         }
     }

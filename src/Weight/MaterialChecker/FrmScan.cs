@@ -106,12 +106,12 @@ namespace GaltaTra.Weight.MaterialChecker
         /// </summary>
         private void Save()
         {
-            var sqlA = @"INSERT INTO MaterialCheckRecord
+            var recordSql = @"INSERT INTO MaterialCheckRecord
                 (Id, Material, Kind, Unit, Weight, Count,
                   BatchNumber, DateTime, IsEnabled, ImagePath) VALUES
                 (@Id, @Material, @Kind, @Unit, @Weight, @Count,
                   @BatchNumber, @DateTime, @IsEnabled, @ImagePath)";
-            var sqlB = @"INSERT INTO MaterialCheckRecordWeighing
+            var recordWeighingSql = @"INSERT INTO MaterialCheckRecordWeighing
                     (MaterialCheckRecordId, WeighingId) VALUES
                     (@MaterialCheckRecordId, @WeighingId)";
             using var conn = new SqliteConnection("Data Source=mds.db;Password=YOUR_DB_PASSWORD");
@@ -119,8 +119,8 @@ namespace GaltaTra.Weight.MaterialChecker
             using var trans = conn.BeginTransaction();
             // The record and its link are written in one transaction, so they are stored together
             // or not at all.
-            conn.Execute(sqlA, _materialCheckRecord, transaction: trans);
-            conn.Execute(sqlB, _materialCheckRecordWeighing, transaction: trans);
+            conn.Execute(recordSql, _materialCheckRecord, transaction: trans);
+            conn.Execute(recordWeighingSql, _materialCheckRecordWeighing, transaction: trans);
             trans.Commit();
             // Dispose the image to release the lock that FromFile holds on the saved file.
             picImage.Image?.Dispose();
