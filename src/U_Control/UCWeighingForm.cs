@@ -216,7 +216,7 @@ namespace GaltaTra.U_Control
             }
             if (!string.IsNullOrWhiteSpace(txtDeductWeight.Text.Trim()))
             {
-                if (!double.TryParse(txtDeductWeight.Text.Trim(), out double resust) || resust < 0)
+                if (!double.TryParse(txtDeductWeight.Text.Trim(), out double result) || result < 0)
                 {
                     LorlenoUtils.ShowWarnMessage("请输入正确的扣重");
                     txtDeductWeight.Focus();
