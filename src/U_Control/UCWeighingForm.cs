@@ -28,7 +28,7 @@ namespace GaltaTra.U_Control
 
         private WeighingTemp _weighingTemp;
         private readonly TrafficLight _trafficLight = new TrafficLight();
-        private readonly IMatetialCheckHandler _matetialCheckHandler = new MatetialCheckHandler();
+        private readonly IMatetialCheckHandler _materialCheckHandler = new MatetialCheckHandler();
         private readonly ILogger Logger;
 
         /// <summary>
@@ -361,7 +361,7 @@ namespace GaltaTra.U_Control
                 LorlenoUtils.ShowErrorMessage("称重失败!");
                 return;
             }
-            _matetialCheckHandler.Handle(weighing);
+            _materialCheckHandler.Handle(weighing);
             _trafficLight.Handle(LightColor.Green);
             ResetUI();
             // 打印小票
@@ -447,7 +447,7 @@ namespace GaltaTra.U_Control
             }
             // The material check runs only after the insert succeeds. The pending record is
             // deleted only after that, so a failed insert leaves it in place to retry.
-            _matetialCheckHandler.Handle(weighing);
+            _materialCheckHandler.Handle(weighing);
             _weighingTempService.DeleteById(_weighingTemp.Id);
             // Clears the pending record before ResetUI so the next save cannot complete the same
             // record twice.
