@@ -88,12 +88,12 @@ namespace GaltaTra.U_Control
 
         /// <summary>
         /// 绑定车牌号识别
-        /// <para>UCPlateNUmber委托给UCWeighingForm，UCWeighingForm组装提供AGServer服务的抓拍牌照功能或者硬件抓拍识别牌照</para>
+        /// <para>UCPlateNumber委托给UCWeighingForm，UCWeighingForm组装提供AGServer服务的抓拍牌照功能或者硬件抓拍识别牌照</para>
         /// </summary>
-        /// <param name="fuc"></param>
-        public void BindPlateNumberRecognition(Func<Task<string>> fuc)
+        /// <param name="onRecognition"></param>
+        public void BindPlateNumberRecognition(Func<Task<string>> onRecognition)
         {
-            this.ucPlateNumber.ShowRecognitionButton(fuc);
+            this.ucPlateNumber.ShowRecognitionButton(onRecognition);
         }
 
         /// <summary>
