@@ -387,12 +387,6 @@ namespace GaltaTra.U_Control
                 return;
             }
 
-            // Material and kind are looked up by the names stored on the pending record; one since
-            // renamed or disabled is not found.
-            var material = _materialSource.FirstOrDefault(m => m.Name == _weighingTemp.Material && m.Direction == _weighingTemp.Direction);
-            // The result is not used below. Volume is computed from the kind selected in the combo
-            // box.
-            Kind kind = _weighingTemp.Kind.IsNullOrEmpty() ? new Kind() : _kindSource.FirstOrDefault(m => m.MaterialId == material?.Id && m.Name == _weighingTemp.Kind);
             // Photos are indexed [0] and [1] without a check, so the capture handler must return
             // at least two paths. With no handler subscribed, awaiting the null result throws.
             var images = await CapturePicturesAsync?.Invoke();
