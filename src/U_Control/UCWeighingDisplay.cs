@@ -26,13 +26,13 @@ namespace GaltaTra.U_Control
         public void BindUnCompleted()
         {
             GetReceivingsUnCompleted();
-            GetDiliveriesUnCompleted();
+            GetDeliveriesUnCompleted();
         }
 
         public void BindCompleted()
         {
             GetReceivingsCompleted();
-            GetDiliveriesCompleted();
+            GetDeliveriesCompleted();
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace GaltaTra.U_Control
             }
         }
 
-        private void GetDiliveriesUnCompleted()
+        private void GetDeliveriesUnCompleted()
         {
             var sql = @"SELECT COUNT(1) FROM WeighingTemp
                         WHERE Direction = @Direction";
@@ -81,7 +81,7 @@ namespace GaltaTra.U_Control
             }
         }
 
-        private void GetDiliveriesCompleted()
+        private void GetDeliveriesCompleted()
         {
             var sql = @"SELECT COUNT(1) FROM Weighing
                         WHERE Direction = @Direction
