@@ -35,19 +35,19 @@ public class UCToday : UserControl
 
     public void BindReceivingToday()
     {
-        gridReceiving.DataSource = GetToDayData("入库物料");
+        gridReceiving.DataSource = GetTodayData("入库物料");
     }
 
     public void BindDeliveryToday()
     {
-        gridDelivery.DataSource = GetToDayData("出库物料");
+        gridDelivery.DataSource = GetTodayData("出库物料");
     }
 
     /// <summary>
     /// Sums today's net weight per material and model for one direction; an empty result binds an
     /// empty grid.
     /// </summary>
-    private IEnumerable<TodayData> GetToDayData(string direction)
+    private IEnumerable<TodayData> GetTodayData(string direction)
     {
         // Inbound loads count by tare time and outbound by gross time, the time of each load's
         // later weighing. Only these two column names are ever concatenated into the SQL.
