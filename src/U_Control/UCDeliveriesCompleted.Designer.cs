@@ -25,7 +25,7 @@ namespace GaltaTra.U_Control
             this.clmUnit = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmGrossWeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmTareWeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.clmbDeductWeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.clmDeductWeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmNetWeight = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmGrossWeightTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.clmTareWeightTime = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -51,7 +51,7 @@ namespace GaltaTra.U_Control
             this.clmUnit,
             this.clmGrossWeight,
             this.clmTareWeight,
-            this.clmbDeductWeight,
+            this.clmDeductWeight,
             this.clmNetWeight,
             this.clmGrossWeightTime,
             this.clmTareWeightTime});
@@ -158,12 +158,12 @@ namespace GaltaTra.U_Control
             this.clmTareWeight.Name = "clmTareWeight";
             this.clmTareWeight.ReadOnly = true;
             // 
-            // clmbDeductWeight
+            // clmDeductWeight
             // 
-            this.clmbDeductWeight.DataPropertyName = "DeductWeight";
-            this.clmbDeductWeight.HeaderText = "扣重(吨)";
-            this.clmbDeductWeight.Name = "clmbDeductWeight";
-            this.clmbDeductWeight.ReadOnly = true;
+            this.clmDeductWeight.DataPropertyName = "DeductWeight";
+            this.clmDeductWeight.HeaderText = "扣重(吨)";
+            this.clmDeductWeight.Name = "clmDeductWeight";
+            this.clmDeductWeight.ReadOnly = true;
             // 
             // clmNetWeight
             // 
@@ -210,7 +210,7 @@ namespace GaltaTra.U_Control
         private System.Windows.Forms.DataGridViewTextBoxColumn clmUnit;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmGrossWeight;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTareWeight;
-        private System.Windows.Forms.DataGridViewTextBoxColumn clmbDeductWeight;
+        private System.Windows.Forms.DataGridViewTextBoxColumn clmDeductWeight;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmNetWeight;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmGrossWeightTime;
         private System.Windows.Forms.DataGridViewTextBoxColumn clmTareWeightTime;
