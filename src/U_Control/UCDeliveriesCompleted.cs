@@ -105,8 +105,8 @@ namespace GaltaTra.U_Control
             if (weighing == null) return;
             // The weighing row is removed before the WeighingDelete record is written; if the
             // delete fails, nothing is recorded and the user sees an error.
-            var isSucess = _weighingService.DeleteById(weighing.Id);
-            if (!isSucess)
+            var isSuccess = _weighingService.DeleteById(weighing.Id);
+            if (!isSuccess)
             {
                 LorlenoUtils.ShowErrorMessage("删除失败!");
                 return;
