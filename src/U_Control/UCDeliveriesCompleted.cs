@@ -111,13 +111,13 @@ namespace GaltaTra.U_Control
                 LorlenoUtils.ShowErrorMessage("删除失败!");
                 return;
             }
-            var weighingInDelete = new WeighingDelete
+            var weighingDelete = new WeighingDelete
             {
                 Id = oldId,
                 DeleteOper = GlobalConsts.CurrentUser.RealName,
                 DeleteTime = DateTime.Now
             };
-            _weighingDeleteService.Insert(weighingInDelete);
+            _weighingDeleteService.Insert(weighingDelete);
 
             //写日志
             LogInfoHelper.LogDelete(new LogInfoDelete
