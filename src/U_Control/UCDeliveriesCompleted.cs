@@ -79,13 +79,13 @@ namespace GaltaTra.U_Control
             // OnOperating is raised before any confirmation, so listeners are told even when the
             // user cancels.
             OnOperating?.Invoke();
-            using var frmEditDeliveryOut = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0]
+            using var frmEditDeliveryCompleted = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0]
                 .Cells[clmId.Index].Value.ToString());
             // The edit form may dispose itself in its constructor, so it is only shown when it is
             // still alive.
-            if (!frmEditDeliveryOut.IsDisposed)
+            if (!frmEditDeliveryCompleted.IsDisposed)
             {
-                if (frmEditDeliveryOut.ShowDialog() == DialogResult.OK)
+                if (frmEditDeliveryCompleted.ShowDialog() == DialogResult.OK)
                 {
                     BindSource();
                     OnEdited?.Invoke();
