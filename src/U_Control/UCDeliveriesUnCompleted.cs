@@ -84,8 +84,8 @@ public partial class UCDeliveriesUnCompleted : UserControl
     {
         // The id comes from the hidden clmId column.
         var id = gridMain.SelectedRows[0].Cells[clmId.Index].Value.ToString();
-        var vehicleWeightTemp = _weighingTempService.GetById(id);
-        OnSelected?.Invoke(vehicleWeightTemp);
+        var weighingTemp = _weighingTempService.GetById(id);
+        OnSelected?.Invoke(weighingTemp);
     }
 
     /// <summary>
