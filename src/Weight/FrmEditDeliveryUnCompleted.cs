@@ -217,10 +217,10 @@ public partial class FrmEditDeliveryUnCompleted : Form
                 LorlenoUtils.ShowWarnMessage("该车牌号已经入场，请检查！");
                 return false;
             }
-            var veh = _vehicleService.Get(new { PlateNumber = txtPlateNumber.Text }, "WHERE PlateNumber = @PlateNumber");
+            var vehicle = _vehicleService.Get(new { PlateNumber = txtPlateNumber.Text }, "WHERE PlateNumber = @PlateNumber");
             // Plates set up for preset tare (automatic weighing) cannot be moved onto a manual
             // record.
-            if (veh is null == false && veh.IsPreSetTare == "启用")
+            if (vehicle is null == false && vehicle.IsPreSetTare == "启用")
             {
                 LorlenoUtils.ShowWarnMessage("该车牌号是自动称重车辆，请检查！");
                 return false;
