@@ -242,7 +242,7 @@ public class FrmEditReceivingCompleted: Form
             }
             // An empty deduction is accepted as 0, but a negative or non-numeric one is rejected.
             if (!string.IsNullOrWhiteSpace(txtDeductWeight.Text.Trim()) &&
-                (!double.TryParse(txtDeductWeight.Text.Trim(), out var result1) || result1 < 0))
+                (!double.TryParse(txtDeductWeight.Text.Trim(), out var deductWeight) || deductWeight < 0))
             {
                 LorlenoUtils.ShowWarnMessage("请输入正确的扣重!");
                 txtDeductWeight.Focus();
