@@ -256,7 +256,7 @@ namespace GaltaTra.Weight
             {
                 LorlenoPrinter.Print(model);
             }
-            var LogInfo = new LogInfoManual()
+            var logInfo = new LogInfoManual()
             {
                 Direction = model.Direction == "入库物料" ? "收料" : "发料",
                 No = model.No,
@@ -267,7 +267,7 @@ namespace GaltaTra.Weight
                 Deduction = model.DeductWeight,
                 NetWeight = model.NetWeight
             };
-            LogInfoHelper.LogManual(LogInfo);
+            LogInfoHelper.LogManual(logInfo);
             // Setting OK closes the dialog and tells the Closing handler to keep the copied photo
             // files, which the saved record now points to.
             DialogResult = DialogResult.OK;
