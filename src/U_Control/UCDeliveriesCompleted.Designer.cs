@@ -194,7 +194,7 @@ namespace GaltaTra.U_Control
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.gridMain);
             this.Font = new System.Drawing.Font("微软雅黑", 12F);
-            this.Name = "UCDeliveryOut";
+            this.Name = "UCDeliveriesCompleted";
             this.Size = new System.Drawing.Size(1000, 300);
             ((System.ComponentModel.ISupportInitialize)(this.gridMain)).EndInit();
             this.menu.ResumeLayout(false);

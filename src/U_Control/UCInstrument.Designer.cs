@@ -39,7 +39,7 @@ partial class UCInstrument
         this.Controls.Add(this.lblWeight);
         this.Font = new System.Drawing.Font("微软雅黑", 12F);
         this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-        this.Name = "CtrlInstrument";
+        this.Name = "UCInstrument";
         this.Size = new System.Drawing.Size(260, 75);
         this.ResumeLayout(false);
     }

@@ -203,7 +203,7 @@ namespace GaltaTra.U_Control
             AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(gridMain);
             Font = new Font("微软雅黑", 12F);
-            Name = "UCReceivingOut";
+            Name = "UCReceivingsCompleted";
             Size = new Size(1000, 300);
             ((System.ComponentModel.ISupportInitialize)gridMain).EndInit();
             menu.ResumeLayout(false);

@@ -319,13 +319,13 @@ namespace GaltaTra.U_Control
             this.btnDelete.Size = new System.Drawing.Size(180, 26);
             this.btnDelete.Text = "删除";
             // 
-            // UCReceivingIn
+            // UCReceivingsUnCompleted
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.gridMain);
             this.Font = new System.Drawing.Font("微软雅黑", 12F);
-            this.Name = "UCReceivingIn";
+            this.Name = "UCReceivingsUnCompleted";
             this.Size = new System.Drawing.Size(1000, 300);
             ((System.ComponentModel.ISupportInitialize)(this.gridMain)).EndInit();
             this.menu.ResumeLayout(false);

@@ -327,7 +327,7 @@ partial class FrmEditDeliveryCompleted
         this.Icon = GaltaTra.Properties.Resources.Icon;
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = "FrmEditDelivery";
+        this.Name = "FrmEditDeliveryCompleted";
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = "发料修改";
         this.gbBase.ResumeLayout(false);

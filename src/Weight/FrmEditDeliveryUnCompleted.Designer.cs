@@ -261,7 +261,7 @@ partial class FrmEditDeliveryUnCompleted
         Icon = Properties.Resources.Icon;
         MaximizeBox = false;
         MinimizeBox = false;
-        Name = "FrmEditDeliveryIn";
+        Name = "FrmEditDeliveryUnCompleted";
         StartPosition = FormStartPosition.CenterScreen;
         Text = "发料入场数据修改";
         ResumeLayout(false);

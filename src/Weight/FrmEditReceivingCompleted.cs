@@ -617,7 +617,7 @@ public class FrmEditReceivingCompleted: Form
             btnSave.TabIndex = 0;
             btnSave.Text = "保存";
             btnSave.UseVisualStyleBackColor = true;
-            // FrmEditReceiving
+            // FrmEditReceivingCompleted
             AcceptButton = btnSave;
             AutoScaleDimensions = new SizeF(10F, 21F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -633,7 +633,7 @@ public class FrmEditReceivingCompleted: Form
             Icon = Properties.Resources.Icon;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "FrmEditReceiving";
+            Name = "FrmEditReceivingCompleted";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "收料修改";
             gbBase.ResumeLayout(false);

@@ -265,7 +265,7 @@ namespace GaltaTra.Weight {
             this.Icon = GaltaTra.Properties.Resources.Icon;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "FrmEditReceivingIn";
+            this.Name = "FrmEditReceivingUnCompleted";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "收料入场数据修改";
             this.ResumeLayout(false);
