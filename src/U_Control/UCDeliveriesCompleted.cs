@@ -79,13 +79,13 @@ namespace GaltaTra.U_Control
             // OnOperating is raised before any confirmation, so listeners are told even when the
             // user cancels.
             OnOperating?.Invoke();
-            using var frmEditDeliveryOut = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0]
+            using var frmEditDeliveryCompleted = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0]
                 .Cells[clmId.Index].Value.ToString());
             // The edit form may dispose itself in its constructor, so it is only shown when it is
             // still alive.
-            if (!frmEditDeliveryOut.IsDisposed)
+            if (!frmEditDeliveryCompleted.IsDisposed)
             {
-                if (frmEditDeliveryOut.ShowDialog() == DialogResult.OK)
+                if (frmEditDeliveryCompleted.ShowDialog() == DialogResult.OK)
                 {
                     BindSource();
                     OnEdited?.Invoke();
@@ -105,19 +105,19 @@ namespace GaltaTra.U_Control
             if (weighing == null) return;
             // The weighing row is removed before the WeighingDelete record is written; if the
             // delete fails, nothing is recorded and the user sees an error.
-            var isSucess = _weighingService.DeleteById(weighing.Id);
-            if (!isSucess)
+            var isSuccess = _weighingService.DeleteById(weighing.Id);
+            if (!isSuccess)
             {
                 LorlenoUtils.ShowErrorMessage("删除失败!");
                 return;
             }
-            var weighingInDelete = new WeighingDelete
+            var weighingDelete = new WeighingDelete
             {
                 Id = oldId,
                 DeleteOper = GlobalConsts.CurrentUser.RealName,
                 DeleteTime = DateTime.Now
             };
-            _weighingDeleteService.Insert(weighingInDelete);
+            _weighingDeleteService.Insert(weighingDelete);
 
             //写日志
             LogInfoHelper.LogDelete(new LogInfoDelete

@@ -28,7 +28,7 @@ namespace GaltaTra.U_Control
 
         private WeighingTemp _weighingTemp;
         private readonly TrafficLight _trafficLight = new TrafficLight();
-        private readonly IMatetialCheckHandler _matetialCheckHandler = new MatetialCheckHandler();
+        private readonly IMatetialCheckHandler _materialCheckHandler = new MatetialCheckHandler();
         private readonly ILogger Logger;
 
         /// <summary>
@@ -88,12 +88,12 @@ namespace GaltaTra.U_Control
 
         /// <summary>
         /// 绑定车牌号识别
-        /// <para>UCPlateNUmber委托给UCWeighingForm，UCWeighingForm组装提供AGServer服务的抓拍牌照功能或者硬件抓拍识别牌照</para>
+        /// <para>UCPlateNumber委托给UCWeighingForm，UCWeighingForm组装提供AGServer服务的抓拍牌照功能或者硬件抓拍识别牌照</para>
         /// </summary>
-        /// <param name="fuc"></param>
-        public void BindPlateNumberRecognition(Func<Task<string>> fuc)
+        /// <param name="onRecognition"></param>
+        public void BindPlateNumberRecognition(Func<Task<string>> onRecognition)
         {
-            this.ucPlateNumber.ShowRecognitionButton(fuc);
+            this.ucPlateNumber.ShowRecognitionButton(onRecognition);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace GaltaTra.U_Control
             }
             if (!string.IsNullOrWhiteSpace(txtDeductWeight.Text.Trim()))
             {
-                if (!double.TryParse(txtDeductWeight.Text.Trim(), out double resust) || resust < 0)
+                if (!double.TryParse(txtDeductWeight.Text.Trim(), out double result) || result < 0)
                 {
                     LorlenoUtils.ShowWarnMessage("请输入正确的扣重");
                     txtDeductWeight.Focus();
@@ -361,7 +361,7 @@ namespace GaltaTra.U_Control
                 LorlenoUtils.ShowErrorMessage("称重失败!");
                 return;
             }
-            _matetialCheckHandler.Handle(weighing);
+            _materialCheckHandler.Handle(weighing);
             _trafficLight.Handle(LightColor.Green);
             ResetUI();
             // 打印小票
@@ -387,12 +387,6 @@ namespace GaltaTra.U_Control
                 return;
             }
 
-            // Material and kind are looked up by the names stored on the pending record; one since
-            // renamed or disabled is not found.
-            var material = _materialSource.FirstOrDefault(m => m.Name == _weighingTemp.Material && m.Direction == _weighingTemp.Direction);
-            // The result is not used below. Volume is computed from the kind selected in the combo
-            // box.
-            Kind kind = _weighingTemp.Kind.IsNullOrEmpty() ? new Kind() : _kindSource.FirstOrDefault(m => m.MaterialId == material?.Id && m.Name == _weighingTemp.Kind);
             // Photos are indexed [0] and [1] without a check, so the capture handler must return
             // at least two paths. With no handler subscribed, awaiting the null result throws.
             var images = await CapturePicturesAsync?.Invoke();
@@ -447,7 +441,7 @@ namespace GaltaTra.U_Control
             }
             // The material check runs only after the insert succeeds. The pending record is
             // deleted only after that, so a failed insert leaves it in place to retry.
-            _matetialCheckHandler.Handle(weighing);
+            _materialCheckHandler.Handle(weighing);
             _weighingTempService.DeleteById(_weighingTemp.Id);
             // Clears the pending record before ResetUI so the next save cannot complete the same
             // record twice.

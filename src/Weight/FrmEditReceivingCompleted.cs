@@ -242,7 +242,7 @@ public class FrmEditReceivingCompleted: Form
             }
             // An empty deduction is accepted as 0, but a negative or non-numeric one is rejected.
             if (!string.IsNullOrWhiteSpace(txtDeductWeight.Text.Trim()) &&
-                (!double.TryParse(txtDeductWeight.Text.Trim(), out var result1) || result1 < 0))
+                (!double.TryParse(txtDeductWeight.Text.Trim(), out var deductWeight) || deductWeight < 0))
             {
                 LorlenoUtils.ShowWarnMessage("请输入正确的扣重!");
                 txtDeductWeight.Focus();
@@ -617,7 +617,7 @@ public class FrmEditReceivingCompleted: Form
             btnSave.TabIndex = 0;
             btnSave.Text = "保存";
             btnSave.UseVisualStyleBackColor = true;
-            // FrmEditReceiving
+            // FrmEditReceivingCompleted
             AcceptButton = btnSave;
             AutoScaleDimensions = new SizeF(10F, 21F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -633,7 +633,7 @@ public class FrmEditReceivingCompleted: Form
             Icon = Properties.Resources.Icon;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "FrmEditReceiving";
+            Name = "FrmEditReceivingCompleted";
             StartPosition = FormStartPosition.CenterScreen;
             Text = "收料修改";
             gbBase.ResumeLayout(false);

@@ -183,9 +183,9 @@ namespace GaltaTra.Weight
         /// </summary>
         private void ChangeWeight()
         {
-            var grossWeight = double.TryParse(txtGrossWeight.Text.Trim(), out var d1) ? Math.Round(d1, 2) : (double)0;
-            var tare = double.TryParse(txtTare.Text.Trim(), out var d2) ? Math.Round(d2, 2) : (double)0;
-            var deductWeight = double.TryParse(txtDeductWeight.Text.Trim(), out var d3) ? Math.Round(d3, 2) : (double)0;
+            var grossWeight = double.TryParse(txtGrossWeight.Text.Trim(), out var d1) ? Math.Round(d1, 2) : 0;
+            var tare = double.TryParse(txtTare.Text.Trim(), out var d2) ? Math.Round(d2, 2) : 0;
+            var deductWeight = double.TryParse(txtDeductWeight.Text.Trim(), out var d3) ? Math.Round(d3, 2) : 0;
             // Net is rounded again to remove floating-point noise from the subtraction.
             var netWeight = Math.Round(grossWeight - tare - deductWeight, 2);
             txtNetWeight.Text = netWeight.ToString();
@@ -256,7 +256,7 @@ namespace GaltaTra.Weight
             {
                 LorlenoPrinter.Print(model);
             }
-            var LogInfo = new LogInfoManual()
+            var logInfo = new LogInfoManual()
             {
                 Direction = model.Direction == "入库物料" ? "收料" : "发料",
                 No = model.No,
@@ -267,7 +267,7 @@ namespace GaltaTra.Weight
                 Deduction = model.DeductWeight,
                 NetWeight = model.NetWeight
             };
-            LogInfoHelper.LogManual(LogInfo);
+            LogInfoHelper.LogManual(logInfo);
             // Setting OK closes the dialog and tells the Closing handler to keep the copied photo
             // files, which the saved record now points to.
             DialogResult = DialogResult.OK;
