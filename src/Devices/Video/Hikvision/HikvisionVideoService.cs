@@ -89,7 +89,7 @@ namespace GaltaTra.Devices.Video.Hikvision
                 HikvisionSDK.NET_DVR_Logout(config.LoginHandle);
             }
             var key = $"{option.IPAddress}:{option.Channel}";
-            _configs.TryRemove(key, out var config2);
+            _configs.TryRemove(key, out _);
         }
 
         private void InitSDK()
