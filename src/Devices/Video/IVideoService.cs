@@ -5,7 +5,7 @@ namespace GaltaTra.Devices.Video
     /// </summary>
     public interface IVideoService : IDisposable
     {
-        Task RealPlayAsync(VideoOptions option, IntPtr winHanle);
+        Task RealPlayAsync(VideoOptions option, IntPtr winHandle);
 
         Task<bool> CapturePictureAsync(VideoOptions option, string fileName);
 

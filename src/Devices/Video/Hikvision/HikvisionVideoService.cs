@@ -24,10 +24,10 @@ namespace GaltaTra.Devices.Video.Hikvision
             InitSDK();
         }
 
-        public async Task RealPlayAsync(VideoOptions option, IntPtr winHanle)
+        public async Task RealPlayAsync(VideoOptions option, IntPtr winHandle)
         {
             var config = GetOrAddConfig(option);
-            config.WinHandle = winHanle;
+            config.WinHandle = winHandle;
             await LoginAsync(config);
             await PreviewAsync(config);
         }

@@ -57,10 +57,10 @@ namespace GaltaTra.Devices.Video.Tplink
         /// Returns once the login request is queued, not when the picture appears; the preview
         /// starts later from GetPortCallback.
         /// </summary>
-        public async Task RealPlayAsync(VideoOptions option, IntPtr winHanle)
+        public async Task RealPlayAsync(VideoOptions option, IntPtr winHandle)
         {
             var config = GetOrAddConfig(option);
-            config.WinHandle = winHanle;
+            config.WinHandle = winHandle;
             await LoginAsync(config);
         }
 
