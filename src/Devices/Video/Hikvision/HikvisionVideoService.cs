@@ -111,9 +111,9 @@ namespace GaltaTra.Devices.Video.Hikvision
                 return;
             }
             //初始化设备信息
-            HikvisionSDK.NET_DVR_DEVICEINFO _dev = new HikvisionSDK.NET_DVR_DEVICEINFO();
+            HikvisionSDK.NET_DVR_DEVICEINFO deviceInfo = new HikvisionSDK.NET_DVR_DEVICEINFO();
             //登录设备
-            var result = await Task.Run(() => HikvisionSDK.NET_DVR_Login(config.IPAddress, 8000, config.UserName, config.Password, ref _dev));
+            var result = await Task.Run(() => HikvisionSDK.NET_DVR_Login(config.IPAddress, 8000, config.UserName, config.Password, ref deviceInfo));
             // NET_DVR_Login returns -1 on failure, which LoginSuccess checks for.
             config.LoginHandle = result;
             if (!config.LoginSuccess)
