@@ -173,8 +173,8 @@ namespace GaltaTra.Devices.Video.Tplink
             {
                 return;
             }
-            SDKPlayerCallbackContext sDKPlayerCallbackContext = new SDKPlayerCallbackContext();
-            config.PlayerHandle = SDKCreatePlayer(sDKPlayerCallbackContext);
+            SDKPlayerCallbackContext callbackContext = new SDKPlayerCallbackContext();
+            config.PlayerHandle = SDKCreatePlayer(callbackContext);
             // Starting the preview on a pool thread and then blocking on it keeps the SDK call off
             // the callback thread, though this thread still waits for the result.
             var flag = Task.Run(() => SDKPlayerStartPreview(config.PlayerHandle, config.DevHandle, config.Channel, 1, config.WinHandle));
