@@ -177,8 +177,8 @@ namespace GaltaTra.Devices.Video.Tplink
             config.PlayerHandle = SDKCreatePlayer(callbackContext);
             // Starting the preview on a pool thread and then blocking on it keeps the SDK call off
             // the callback thread, though this thread still waits for the result.
-            var flag = Task.Run(() => SDKPlayerStartPreview(config.PlayerHandle, config.DevHandle, config.Channel, 1, config.WinHandle));
-            var result = flag.GetAwaiter().GetResult() == OK_CODE;
+            var startPreview = Task.Run(() => SDKPlayerStartPreview(config.PlayerHandle, config.DevHandle, config.Channel, 1, config.WinHandle));
+            var result = startPreview.GetAwaiter().GetResult() == OK_CODE;
             if (!result)
             {
                 Logger.LogError($"TPLink视频设备【{config.IPAddress}】预览失败");
