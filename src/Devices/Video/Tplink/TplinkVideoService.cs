@@ -245,24 +245,24 @@ namespace GaltaTra.Devices.Video.Tplink
             {
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
+            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
             if (resp.iError < 0)
             {
-                Logger.LogError($"TPLink视频设备【{controller.IPAddress}】登录失败 {resp.iRval}");
+                Logger.LogError($"TPLink视频设备【{config.IPAddress}】登录失败 {resp.iRval}");
                 return;
             }
-            Logger.LogInformation($"TPLink视频设备【{controller.IPAddress}】登录成功");
+            Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】登录成功");
             reqControllers.Remove(resp.iReqID);
             //连接设备
-            int reqID = SDKReqConnectDev(controller.DevHandle, _connectDevCallback, IntPtr.Zero);
+            int reqID = SDKReqConnectDev(config.DevHandle, _connectDevCallback, IntPtr.Zero);
             // A negative request id means the connect request was not issued, so the chain stops
             // here.
             if (reqID < 0)
             {
-                Logger.LogError($"TPLink视频设备【{controller.IPAddress}】连接请求失败");
+                Logger.LogError($"TPLink视频设备【{config.IPAddress}】连接请求失败");
                 return;
             }
-            reqControllers.Add(reqID, controller);
+            reqControllers.Add(reqID, config);
         }
 
         private void ConnectDevCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
@@ -276,16 +276,16 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink视频设备连接失败 {resp.iRval}");
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
+            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
             reqControllers.Remove(resp.iReqID);
             //获取视频端口
-            int reqID = SDKReqGetVideoPort(controller.DevHandle, _getPortCallback, IntPtr.Zero);
+            int reqID = SDKReqGetVideoPort(config.DevHandle, _getPortCallback, IntPtr.Zero);
             if (reqID < 0)
             {
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            reqControllers.Add(reqID, controller);
+            reqControllers.Add(reqID, config);
         }
 
         /// <summary>
@@ -303,9 +303,9 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
+            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
             reqControllers.Remove(resp.iReqID);
-            Preview(controller);
+            Preview(config);
         }
 
         private class VideoConfig
