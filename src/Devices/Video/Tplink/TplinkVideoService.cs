@@ -27,7 +27,7 @@ namespace GaltaTra.Devices.Video.Tplink
         /// Maps an SDK request id to the config that issued it; callbacks look their camera up
         /// here, because the requests pass no user context.
         /// </summary>
-        private readonly Hashtable reqControllers;
+        private readonly Hashtable _requestConfigs;
         /// <summary>
         /// Delegates are held in fields so the garbage collector cannot collect them while native
         /// code still holds the pointers handed to it.
@@ -42,7 +42,7 @@ namespace GaltaTra.Devices.Video.Tplink
         {
             Logger = MdsLogger.Instance;
             _configs = new ConcurrentDictionary<string, VideoConfig>();
-            reqControllers = Hashtable.Synchronized(new Hashtable());
+            _requestConfigs = Hashtable.Synchronized(new Hashtable());
 
             _loginCallback = new SDKReqCallback(LoginCallback);
             _connectDevCallback = new SDKReqCallback(ConnectDevCallback);
@@ -164,7 +164,7 @@ namespace GaltaTra.Devices.Video.Tplink
             }
             var reqId = SDKReqLogin(config.DevHandle, _loginCallback, IntPtr.Zero, config.UserName, config.Password);
             // Hashtable.Add throws if the same request id is already present.
-            reqControllers.Add(reqId, config);
+            _requestConfigs.Add(reqId, config);
         }
 
         private void Preview(VideoConfig config)
@@ -236,23 +236,23 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// A failed login keeps its request id in reqControllers; only success removes it before
+        /// A failed login keeps its request id in _requestConfigs; only success removes it before
         /// the connect request is queued.
         /// </summary>
         private void LoginCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
-            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
             if (resp.iError < 0)
             {
                 Logger.LogError($"TPLink视频设备【{config.IPAddress}】登录失败 {resp.iRval}");
                 return;
             }
             Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】登录成功");
-            reqControllers.Remove(resp.iReqID);
+            _requestConfigs.Remove(resp.iReqID);
             //连接设备
             int reqID = SDKReqConnectDev(config.DevHandle, _connectDevCallback, IntPtr.Zero);
             // A negative request id means the connect request was not issued, so the chain stops
@@ -262,12 +262,12 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink视频设备【{config.IPAddress}】连接请求失败");
                 return;
             }
-            reqControllers.Add(reqID, config);
+            _requestConfigs.Add(reqID, config);
         }
 
         private void ConnectDevCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
@@ -276,8 +276,8 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink视频设备连接失败 {resp.iRval}");
                 return;
             }
-            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
-            reqControllers.Remove(resp.iReqID);
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
+            _requestConfigs.Remove(resp.iReqID);
             //获取视频端口
             int reqID = SDKReqGetVideoPort(config.DevHandle, _getPortCallback, IntPtr.Zero);
             if (reqID < 0)
@@ -285,7 +285,7 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            reqControllers.Add(reqID, config);
+            _requestConfigs.Add(reqID, config);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace GaltaTra.Devices.Video.Tplink
         /// </summary>
         private void GetPortCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
@@ -303,8 +303,8 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            VideoConfig config = (VideoConfig)reqControllers[resp.iReqID];
-            reqControllers.Remove(resp.iReqID);
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
+            _requestConfigs.Remove(resp.iReqID);
             Preview(config);
         }
 
