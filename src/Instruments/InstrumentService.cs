@@ -16,7 +16,7 @@ namespace GaltaTra.Instruments
         private readonly System.Timers.Timer _timer = new(1000);
         public event Action<int>? ReceiveNoData;
 
-        private DateTime _LastReceiveTime;
+        private DateTime _lastReceiveTime;
         private readonly ILogger _logger;
 
         public InstrumentService()
@@ -46,7 +46,7 @@ namespace GaltaTra.Instruments
         {
             // After more than 5 seconds of silence the timer stops and ReceiveNoData fires once
             // with 0. The next received data restarts the timer.
-            if ((DateTime.Now - _LastReceiveTime).TotalSeconds > 5)
+            if ((DateTime.Now - _lastReceiveTime).TotalSeconds > 5)
             {
                 _timer.Stop();
                 _logger.LogError("仪表长时间未取到数");
@@ -69,7 +69,7 @@ namespace GaltaTra.Instruments
                 // Subscribed only after Open succeeds, so a failed open leaves no handler
                 // attached.
                 _serialPort.DataReceived += SerialPort_DataReceived;
-                _LastReceiveTime = DateTime.Now;
+                _lastReceiveTime = DateTime.Now;
                 return true;
             }
             catch
@@ -97,7 +97,7 @@ namespace GaltaTra.Instruments
         {
             try
             {
-                _LastReceiveTime = DateTime.Now;
+                _lastReceiveTime = DateTime.Now;
                 if (!_timer.Enabled)
                 {
                     _timer.Start();
