@@ -162,8 +162,8 @@ namespace GaltaTra.Instruments
             if (IsChanged)
             {
                 // For example, 25600 becomes 25.6 and is sent as "25.60".
-                double kg = _currentNumber * 0.001;
-                DataChanged?.Invoke(_currentNumber, kg.ToString("0.00"), _currentStable);
+                double tons = _currentNumber * 0.001;
+                DataChanged?.Invoke(_currentNumber, tons.ToString("0.00"), _currentStable);
 
                 // Remembered so the next reading is compared against what the UI actually
                 // received.
