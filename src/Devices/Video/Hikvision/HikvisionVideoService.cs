@@ -24,10 +24,10 @@ namespace GaltaTra.Devices.Video.Hikvision
             InitSDK();
         }
 
-        public async Task RealPlayAsync(VideoOptions option, IntPtr winHanle)
+        public async Task RealPlayAsync(VideoOptions option, IntPtr winHandle)
         {
             var config = GetOrAddConfig(option);
-            config.WinHandle = winHanle;
+            config.WinHandle = winHandle;
             await LoginAsync(config);
             await PreviewAsync(config);
         }
@@ -89,7 +89,7 @@ namespace GaltaTra.Devices.Video.Hikvision
                 HikvisionSDK.NET_DVR_Logout(config.LoginHandle);
             }
             var key = $"{option.IPAddress}:{option.Channel}";
-            _configs.TryRemove(key, out var config2);
+            _configs.TryRemove(key, out _);
         }
 
         private void InitSDK()
@@ -111,9 +111,9 @@ namespace GaltaTra.Devices.Video.Hikvision
                 return;
             }
             //初始化设备信息
-            HikvisionSDK.NET_DVR_DEVICEINFO _dev = new HikvisionSDK.NET_DVR_DEVICEINFO();
+            HikvisionSDK.NET_DVR_DEVICEINFO deviceInfo = new HikvisionSDK.NET_DVR_DEVICEINFO();
             //登录设备
-            var result = await Task.Run(() => HikvisionSDK.NET_DVR_Login(config.IPAddress, 8000, config.UserName, config.Password, ref _dev));
+            var result = await Task.Run(() => HikvisionSDK.NET_DVR_Login(config.IPAddress, 8000, config.UserName, config.Password, ref deviceInfo));
             // NET_DVR_Login returns -1 on failure, which LoginSuccess checks for.
             config.LoginHandle = result;
             if (!config.LoginSuccess)

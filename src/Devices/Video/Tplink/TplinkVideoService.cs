@@ -27,7 +27,7 @@ namespace GaltaTra.Devices.Video.Tplink
         /// Maps an SDK request id to the config that issued it; callbacks look their camera up
         /// here, because the requests pass no user context.
         /// </summary>
-        private readonly Hashtable reqControllers;
+        private readonly Hashtable _requestConfigs;
         /// <summary>
         /// Delegates are held in fields so the garbage collector cannot collect them while native
         /// code still holds the pointers handed to it.
@@ -42,7 +42,7 @@ namespace GaltaTra.Devices.Video.Tplink
         {
             Logger = MdsLogger.Instance;
             _configs = new ConcurrentDictionary<string, VideoConfig>();
-            reqControllers = Hashtable.Synchronized(new Hashtable());
+            _requestConfigs = Hashtable.Synchronized(new Hashtable());
 
             _loginCallback = new SDKReqCallback(LoginCallback);
             _connectDevCallback = new SDKReqCallback(ConnectDevCallback);
@@ -57,10 +57,10 @@ namespace GaltaTra.Devices.Video.Tplink
         /// Returns once the login request is queued, not when the picture appears; the preview
         /// starts later from GetPortCallback.
         /// </summary>
-        public async Task RealPlayAsync(VideoOptions option, IntPtr winHanle)
+        public async Task RealPlayAsync(VideoOptions option, IntPtr winHandle)
         {
             var config = GetOrAddConfig(option);
-            config.WinHandle = winHanle;
+            config.WinHandle = winHandle;
             await LoginAsync(config);
         }
 
@@ -164,7 +164,7 @@ namespace GaltaTra.Devices.Video.Tplink
             }
             var reqId = SDKReqLogin(config.DevHandle, _loginCallback, IntPtr.Zero, config.UserName, config.Password);
             // Hashtable.Add throws if the same request id is already present.
-            reqControllers.Add(reqId, config);
+            _requestConfigs.Add(reqId, config);
         }
 
         private void Preview(VideoConfig config)
@@ -173,12 +173,12 @@ namespace GaltaTra.Devices.Video.Tplink
             {
                 return;
             }
-            SDKPlayerCallbackContext sDKPlayerCallbackContext = new SDKPlayerCallbackContext();
-            config.PlayerHandle = SDKCreatePlayer(sDKPlayerCallbackContext);
+            SDKPlayerCallbackContext callbackContext = new SDKPlayerCallbackContext();
+            config.PlayerHandle = SDKCreatePlayer(callbackContext);
             // Starting the preview on a pool thread and then blocking on it keeps the SDK call off
             // the callback thread, though this thread still waits for the result.
-            var flag = Task.Run(() => SDKPlayerStartPreview(config.PlayerHandle, config.DevHandle, config.Channel, 1, config.WinHandle));
-            var result = flag.GetAwaiter().GetResult() == OK_CODE;
+            var startPreview = Task.Run(() => SDKPlayerStartPreview(config.PlayerHandle, config.DevHandle, config.Channel, 1, config.WinHandle));
+            var result = startPreview.GetAwaiter().GetResult() == OK_CODE;
             if (!result)
             {
                 Logger.LogError($"TPLink视频设备【{config.IPAddress}】预览失败");
@@ -236,38 +236,38 @@ namespace GaltaTra.Devices.Video.Tplink
         }
 
         /// <summary>
-        /// A failed login keeps its request id in reqControllers; only success removes it before
+        /// A failed login keeps its request id in _requestConfigs; only success removes it before
         /// the connect request is queued.
         /// </summary>
         private void LoginCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
             if (resp.iError < 0)
             {
-                Logger.LogError($"TPLink视频设备【{controller.IPAddress}】登录失败 {resp.iRval}");
+                Logger.LogError($"TPLink视频设备【{config.IPAddress}】登录失败 {resp.iRval}");
                 return;
             }
-            Logger.LogInformation($"TPLink视频设备【{controller.IPAddress}】登录成功");
-            reqControllers.Remove(resp.iReqID);
+            Logger.LogInformation($"TPLink视频设备【{config.IPAddress}】登录成功");
+            _requestConfigs.Remove(resp.iReqID);
             //连接设备
-            int reqID = SDKReqConnectDev(controller.DevHandle, _connectDevCallback, IntPtr.Zero);
+            int reqID = SDKReqConnectDev(config.DevHandle, _connectDevCallback, IntPtr.Zero);
             // A negative request id means the connect request was not issued, so the chain stops
             // here.
             if (reqID < 0)
             {
-                Logger.LogError($"TPLink视频设备【{controller.IPAddress}】连接请求失败");
+                Logger.LogError($"TPLink视频设备【{config.IPAddress}】连接请求失败");
                 return;
             }
-            reqControllers.Add(reqID, controller);
+            _requestConfigs.Add(reqID, config);
         }
 
         private void ConnectDevCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
@@ -276,16 +276,16 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink视频设备连接失败 {resp.iRval}");
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
-            reqControllers.Remove(resp.iReqID);
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
+            _requestConfigs.Remove(resp.iReqID);
             //获取视频端口
-            int reqID = SDKReqGetVideoPort(controller.DevHandle, _getPortCallback, IntPtr.Zero);
+            int reqID = SDKReqGetVideoPort(config.DevHandle, _getPortCallback, IntPtr.Zero);
             if (reqID < 0)
             {
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            reqControllers.Add(reqID, controller);
+            _requestConfigs.Add(reqID, config);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace GaltaTra.Devices.Video.Tplink
         /// </summary>
         private void GetPortCallback(IntPtr pContext, SDKIPCReqResponse resp, int iDataNum, IntPtr pData)
         {
-            if (!reqControllers.Contains(resp.iReqID))
+            if (!_requestConfigs.Contains(resp.iReqID))
             {
                 return;
             }
@@ -303,9 +303,9 @@ namespace GaltaTra.Devices.Video.Tplink
                 Logger.LogError($"TPLink获取视频端口失败 {resp.iRval}");
                 return;
             }
-            VideoConfig controller = (VideoConfig)reqControllers[resp.iReqID];
-            reqControllers.Remove(resp.iReqID);
-            Preview(controller);
+            VideoConfig config = (VideoConfig)_requestConfigs[resp.iReqID];
+            _requestConfigs.Remove(resp.iReqID);
+            Preview(config);
         }
 
         private class VideoConfig
