@@ -106,7 +106,7 @@ namespace GaltaTra.Report
             int columnNumber = 0;
             char[] array = columnName.ToUpper().ToCharArray();
             for (int i = 0; i < array.Length; i++)
-                columnNumber += ((int)array[i] - 65 + 1) * (int)(Math.Pow(26, array.Length - i - 1));
+                columnNumber += (array[i] - 65 + 1) * (int)(Math.Pow(26, array.Length - i - 1));
             return sheet.Column(columnNumber);
         }
     }
