@@ -104,9 +104,9 @@ namespace GaltaTra.Report
             // Base 26 with A = 1 and no zero digit: "AB" = 1 × 26 + 2 = 28, and "ZZ" = 26 × 26 +
             // 26 = 702.
             int columnNumber = 0;
-            char[] array = columnName.ToUpper().ToCharArray();
-            for (int i = 0; i < array.Length; i++)
-                columnNumber += (array[i] - 65 + 1) * (int)(Math.Pow(26, array.Length - i - 1));
+            char[] letters = columnName.ToUpper().ToCharArray();
+            for (int i = 0; i < letters.Length; i++)
+                columnNumber += (letters[i] - 65 + 1) * (int)(Math.Pow(26, letters.Length - i - 1));
             return sheet.Column(columnNumber);
         }
     }
