@@ -229,21 +229,21 @@ namespace GaltaTra.Report
             // The deletion record reuses the row's Id. It is inserted only after the weighing row
             // is actually deleted.
             string id = gridMain.SelectedRows[0].Cells["clmId"].Value.ToString();
-            var weHing = _weighingService.GetById(id);
-            if (_weighingService.DeleteById(weHing.Id))
+            var weighing = _weighingService.GetById(id);
+            if (_weighingService.DeleteById(weighing.Id))
             {
                 WeighingDelete delete = new WeighingDelete { Id = id, DeleteOper = GlobalConsts.CurrentUser.RealName, DeleteTime = DateTime.Now };
                 _weighingDeleteService.Insert(delete);
                 LogInfoHelper.LogDelete(new LogInfoDelete()
                 {
                     Direction = "收料",
-                    No = weHing.No,
-                    Material = weHing.Material + weHing.Kind,
-                    PlateNumber = weHing.PlateNumber,
-                    GrossWeight = weHing.GrossWeight,
-                    Tare = weHing.TareWeight,
-                    Deduction = weHing.DeductWeight,
-                    NetWeight = weHing.NetWeight
+                    No = weighing.No,
+                    Material = weighing.Material + weighing.Kind,
+                    PlateNumber = weighing.PlateNumber,
+                    GrossWeight = weighing.GrossWeight,
+                    Tare = weighing.TareWeight,
+                    Deduction = weighing.DeductWeight,
+                    NetWeight = weighing.NetWeight
                 });
                 LorlenoUtils.ShowInfoMessage("已删除。");
                 BindSource();
