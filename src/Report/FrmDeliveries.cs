@@ -272,8 +272,8 @@ public class FrmDeliveries : Form
     {
         // The edit form may already be disposed when its constructor returns. ShowDialog is
         // skipped in that case.
-        using var woTrade = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
-        if (!woTrade.IsDisposed && woTrade.ShowDialog() == DialogResult.OK)
+        using var frmEdit = new FrmEditDeliveryCompleted(gridMain.SelectedRows[0].Cells["clmId"].Value.ToString());
+        if (!frmEdit.IsDisposed && frmEdit.ShowDialog() == DialogResult.OK)
         {
             BindSource();
         }
