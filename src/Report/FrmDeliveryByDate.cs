@@ -57,7 +57,7 @@ namespace GaltaTra.Report
         /// </summary>
         private void BindSource()
         {
-            var builer = new SqlBuilder()
+            var builder = new SqlBuilder()
                 .Where("Direction = @Direction", new { Direction = "出库物料" })
                 .Where("GrossWeightTime BETWEEN @StartTime AND @EndTime",
                 new { StartTime = timeStart.Value, EndTime = timeEnd.Value });
@@ -66,18 +66,18 @@ namespace GaltaTra.Report
             // filter off.
             if (!string.IsNullOrEmpty(cmbMaterial.Text))
             {
-                builer.Where("Material = @Material", new { Material = cmbMaterial.Text });
+                builder.Where("Material = @Material", new { Material = cmbMaterial.Text });
             }
 
             if (!string.IsNullOrEmpty(cmbKind.Text))
             {
-                builer.Where("Kind = @Kind", new { Kind = cmbKind.Text });
+                builder.Where("Kind = @Kind", new { Kind = cmbKind.Text });
             }
 
-            builer.GroupBy("Date, Material, Kind");
-            builer.OrderBy("Date, Material, Kind");
+            builder.GroupBy("Date, Material, Kind");
+            builder.OrderBy("Date, Material, Kind");
 
-            var temp = builer.AddTemplate(@"SELECT DATE(GrossWeightTime) AS Date, 
+            var temp = builder.AddTemplate(@"SELECT DATE(GrossWeightTime) AS Date, 
                             Material, Kind, COUNT(1) Count,
                             ROUND(SUM(GrossWeight), 2) GrossWeight, ROUND(SUM(TareWeight), 2) TareWeight, 
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
