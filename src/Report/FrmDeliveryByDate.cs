@@ -88,29 +88,29 @@ namespace GaltaTra.Report
             using var conn = new SqliteConnection(connStr);
             // Rows come back grouped and sorted by date, material and kind; each row's weights and
             // volume are already rounded to 2 decimals in SQL.
-            var date = conn.Query<DataByDate>(temp.RawSql, temp.Parameters)
+            var dates = conn.Query<DataByDate>(temp.RawSql, temp.Parameters)
                 .ToList();
 
             // The total row is added only when the query returned rows, so an empty range shows an
             // empty grid rather than a zero total.
-            if (date.Any())
+            if (dates.Any())
             {
                 // The total row has no date or kind and reuses Material for its label; sums are
                 // rounded again because adding rounded doubles can leave float noise, e.g. 0.1 +
                 // 0.2 gives 0.30000000000000004.
-                date.Add(new DataByDate
+                dates.Add(new DataByDate
                 {
                     Material = "合计",
-                    GrossWeight = Math.Round(date.Sum(m => m.GrossWeight), 2),
-                    TareWeight = Math.Round(date.Sum(m => m.TareWeight), 2),
-                    DeductWeight = Math.Round(date.Sum(m => m.DeductWeight), 2),
-                    NetWeight = Math.Round(date.Sum(m => m.NetWeight), 2),
-                    Volume = Math.Round(date.Sum(m => m.Volume), 2),
-                    Count = date.Sum(m => m.Count)
+                    GrossWeight = Math.Round(dates.Sum(m => m.GrossWeight), 2),
+                    TareWeight = Math.Round(dates.Sum(m => m.TareWeight), 2),
+                    DeductWeight = Math.Round(dates.Sum(m => m.DeductWeight), 2),
+                    NetWeight = Math.Round(dates.Sum(m => m.NetWeight), 2),
+                    Volume = Math.Round(dates.Sum(m => m.Volume), 2),
+                    Count = dates.Sum(m => m.Count)
                 });
             }
 
-            gridMain.DataSource = date;
+            gridMain.DataSource = dates;
             gridMain.AutoResizeColumns();           
         }
 
