@@ -84,7 +84,7 @@ namespace GaltaTra.Report
             sqlBuilder.GroupBy("Date, Material, Kind");
             sqlBuilder.OrderBy("Date, Material, Kind");
 
-            var builder = sqlBuilder.AddTemplate(@"SELECT DATE(TareWeightTime) Date, 
+            var template = sqlBuilder.AddTemplate(@"SELECT DATE(TareWeightTime) Date, 
                             Material, Kind, COUNT(1) Count,
                             ROUND(SUM(GrossWeight), 2) GrossWeight, ROUND(SUM(TareWeight), 2) TareWeight, 
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
@@ -94,7 +94,7 @@ namespace GaltaTra.Report
             using var connection = new SqliteConnection("Data Source=mds.db;Password=<db-password>");
             // Dapper maps rows by column alias. DATE() returns text, so DataByDate.Date is a
             // string.
-            var datas = connection.Query<DataByDate>(builder.RawSql, builder.Parameters).ToList();
+            var datas = connection.Query<DataByDate>(template.RawSql, template.Parameters).ToList();
 
             // The total row is added only when there is data, so an empty result shows an empty
             // grid. Its Date and Kind stay null, and it is labelled through Material. Each sum is
