@@ -20,10 +20,10 @@ public partial class FrmReceivingByDay: Form
     private void Export()
     {
         var builder = new SqlBuilder();
-        var users = builder.Where("Direction = @Direction", new { Direction = "入库物料" });
+        builder.Where("Direction = @Direction", new { Direction = "入库物料" });
         // The window is the picked date from 00:00:00 to 23:59:59, inclusive at both ends; a
         // weighing stamped after the final whole second is left out.
-        users.Where("TareWeightTime BETWEEN @StartTime AND @EndTime", new { StartTime = timeDay.Value.Date, EndTime = timeDay.Value.Date.AddDays(1).AddSeconds(-1) });
+        builder.Where("TareWeightTime BETWEEN @StartTime AND @EndTime", new { StartTime = timeDay.Value.Date, EndTime = timeDay.Value.Date.AddDays(1).AddSeconds(-1) });
         builder.GroupBy("Unit, Material, Kind");
         builder.OrderBy("Unit, Material, Kind");
         var template = builder.AddTemplate(@"SELECT Unit, Material, Kind, COUNT(1) AS Count,
