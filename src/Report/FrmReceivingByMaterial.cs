@@ -49,13 +49,13 @@ public partial class FrmReceivingByMaterial : Form
             .Where("TareWeightTime BETWEEN @StartTime AND @EndTime", new { StartTime = timeStart.Value, EndTime = timeEnd.Value });
         builder.GroupBy("Material, Kind");
         builder.OrderBy("Material, Kind");
-        var syntax = builder.AddTemplate(@"SELECT Material, Kind, COUNT(1) Count,
+        var template = builder.AddTemplate(@"SELECT Material, Kind, COUNT(1) Count,
                             ROUND(SUM(GrossWeight), 2) GrossWeight, ROUND(SUM(TareWeight), 2) TareWeight, 
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
                             ROUND(SUM(DeliveryWeight), 2) DeliveryWeight, ROUND(SUM(Volume), 2) Volume
                             FROM Weighing /**where**/ /**groupby**/ /**orderby**/");
         using var conn = new SqliteConnection(GlobalConsts.ConnectionString);
-        var source = conn.Query<DataByMaterial>(syntax.RawSql, syntax.Parameters).ToList();
+        var source = conn.Query<DataByMaterial>(template.RawSql, template.Parameters).ToList();
         if (source.Any())
         {
             // The total row is appended only when some group exists, so an empty range shows an
