@@ -74,25 +74,25 @@ namespace GaltaTra.Report
                             FROM Weighing /**where**/ /**groupby**/ /**orderby**/");
             using var connection = new SqliteConnection("Data Source=mds.db;Password=YOUR_DB_PASSWORD");
             // Query aliases must match DataByMaterial property names for Dapper to map them.
-            var resources = connection.Query<DataByMaterial>(template.RawSql, template.Parameters).ToList();
-            if (resources.Any())
+            var source = connection.Query<DataByMaterial>(template.RawSql, template.Parameters).ToList();
+            if (source.Any())
             {
                 // The grand-total row is appended only when there is data, so an empty range shows
                 // an empty grid instead of a row of zeros. It is built from the already-rounded
                 // group sums and rounded again, so it can differ slightly from rounding the raw
                 // total.
-                resources.Add(new DataByMaterial
+                source.Add(new DataByMaterial
                 {
                     Material = "合计",
-                    GrossWeight = Math.Round(resources.Sum(m => m.GrossWeight), 2),
-                    TareWeight = Math.Round(resources.Sum(m => m.TareWeight), 2),
-                    DeductWeight = Math.Round(resources.Sum(m => m.DeductWeight), 2),
-                    NetWeight = Math.Round(resources.Sum(m => m.NetWeight), 2),
-                    Volume = Math.Round(resources.Sum(m => m.Volume), 2),
-                    Count = resources.Sum(m => m.Count)
+                    GrossWeight = Math.Round(source.Sum(m => m.GrossWeight), 2),
+                    TareWeight = Math.Round(source.Sum(m => m.TareWeight), 2),
+                    DeductWeight = Math.Round(source.Sum(m => m.DeductWeight), 2),
+                    NetWeight = Math.Round(source.Sum(m => m.NetWeight), 2),
+                    Volume = Math.Round(source.Sum(m => m.Volume), 2),
+                    Count = source.Sum(m => m.Count)
                 });
             }
-            gridMain.DataSource = resources;
+            gridMain.DataSource = source;
             gridMain.AutoResizeColumns();
         }
 
@@ -101,24 +101,24 @@ namespace GaltaTra.Report
             // Export works from the grid's list, not a fresh query, so the file matches what is on
             // screen, total row included. Nothing happens before a query has run or when it
             // returned no rows.
-            if (gridMain.DataSource is not List<DataByMaterial> resources || !resources.Any()) return;
+            if (gridMain.DataSource is not List<DataByMaterial> source || !source.Any()) return;
             using var package = new ExcelPackage(new FileInfo("Template/物资物料汇总报表.xlsx"));
             var sheet = package.Workbook.Worksheets[0];
             sheet.Cells["A1"].Value = "物资发料物料汇总报表";
             sheet.Cells["A2"].Value = $"报表时间：{timeStart.Value}——{timeEnd.Value}";
             // Only five columns are written, from row 4; rows 1-3 hold the title, the time range
             // and the template's own header.
-            sheet.AddObjects(4, resources, e => e.Material, e => e.Kind, e => e.Count, e => e.NetWeight, e => e.DeductWeight);
+            sheet.AddObjects(4, source, e => e.Material, e => e.Kind, e => e.Count, e => e.NetWeight, e => e.DeductWeight);
             // The signature row sits right after the data: rows 4..3+Count hold the data, so
             // 4+Count is the first free row. With 3 groups plus the total row (Count 4) data fills
             // rows 4-7 and the signature goes in row 8.
-            sheet.Cells[$"A{4 + resources.Count}:E{4 + resources.Count}"].Merge = true;
-            sheet.Cells[$"A{4 + resources.Count}"].Value = $"制表人：{GlobalConsts.CurrentUser.RealName}    制表时间：{DateTime.Now:yyyy-MM-dd HH:mm}";
+            sheet.Cells[$"A{4 + source.Count}:E{4 + source.Count}"].Merge = true;
+            sheet.Cells[$"A{4 + source.Count}"].Value = $"制表人：{GlobalConsts.CurrentUser.RealName}    制表时间：{DateTime.Now:yyyy-MM-dd HH:mm}";
             // Borders cover only the data rows, so the signature row stays unboxed.
-            sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Left.Style = ExcelBorderStyle.Thin;
-            sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Right.Style = ExcelBorderStyle.Thin;
-            sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
-            sheet.Cells[$"A4:E{3 + resources.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
+            sheet.Cells[$"A4:E{3 + source.Count}"].Style.Border.Left.Style = ExcelBorderStyle.Thin;
+            sheet.Cells[$"A4:E{3 + source.Count}"].Style.Border.Right.Style = ExcelBorderStyle.Thin;
+            sheet.Cells[$"A4:E{3 + source.Count}"].Style.Border.Bottom.Style = ExcelBorderStyle.Thin;
+            sheet.Cells[$"A4:E{3 + source.Count}"].Style.Border.Top.Style = ExcelBorderStyle.Thin;
             using var sf = new SaveFileDialog { FileName = "发料物料汇总", Filter = "Excel工作簿(*.xlsx)|*.xlsx" };
             // The workbook is filled before the dialog opens; cancelling discards it without
             // saving.
