@@ -189,7 +189,7 @@ public class FrmDeliveryByDay : Form
             Icon = Resources.Icon;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "FrmReceivingByDay";
+            Name = "FrmDeliveryByDay";
             StartPosition = FormStartPosition.CenterParent;
             Text = "发料日结报表";
             ResumeLayout(false);
