@@ -111,7 +111,7 @@ namespace GaltaTra.BaseInfo
             // btnMaterialCreate
             // 
             btnMaterialCreate.Location = new System.Drawing.Point(685, 27);
-            btnMaterialCreate.Name = "btnCreate";
+            btnMaterialCreate.Name = "btnMaterialCreate";
             btnMaterialCreate.Size = new System.Drawing.Size(90, 30);
             btnMaterialCreate.TabIndex = 0;
             btnMaterialCreate.Text = "新增物料";
@@ -121,7 +121,7 @@ namespace GaltaTra.BaseInfo
             // 
             menuMaterial.Font = new System.Drawing.Font("微软雅黑", 12F);
             menuMaterial.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { btnMaterialModify, btnMaterialDelete, btnKindCreate });
-            menuMaterial.Name = "menu";
+            menuMaterial.Name = "menuMaterial";
             menuMaterial.Size = new System.Drawing.Size(145, 82);
             // 
             // btnMaterialModify
@@ -146,7 +146,7 @@ namespace GaltaTra.BaseInfo
             // 
             menuKind.Font = new System.Drawing.Font("微软雅黑", 12F);
             menuKind.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { btnKindModify, btnKindDelete });
-            menuKind.Name = "menu";
+            menuKind.Name = "menuKind";
             menuKind.Size = new System.Drawing.Size(113, 56);
             // 
             // btnKindModify
@@ -181,7 +181,7 @@ namespace GaltaTra.BaseInfo
             gridMaterial.Dock = System.Windows.Forms.DockStyle.Fill;
             gridMaterial.Location = new System.Drawing.Point(3, 25);
             gridMaterial.MultiSelect = false;
-            gridMaterial.Name = "gridMain";
+            gridMaterial.Name = "gridMaterial";
             gridMaterial.ReadOnly = true;
             gridMaterial.RowHeadersVisible = false;
             gridMaterial.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.EnableResizing;
