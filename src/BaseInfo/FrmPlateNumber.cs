@@ -200,7 +200,7 @@ namespace GaltaTra.BaseInfo
             // txtPlateNumber
             // 
             txtPlateNumber.Location = new Point(110, 30);
-            txtPlateNumber.Name = "cmbPlateNumber";
+            txtPlateNumber.Name = "txtPlateNumber";
             txtPlateNumber.Size = new Size(179, 29);
             txtPlateNumber.TabIndex = 0;
             // 
