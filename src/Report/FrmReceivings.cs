@@ -318,7 +318,7 @@ namespace GaltaTra.Report
         /// <summary>
         /// Kinds come from the cache loaded once by FetchKinds, so kinds added after the form loads
         /// do not appear until it is reopened. When the blank material is selected, the kind list
-        /// stays as it was.
+        /// is emptied, as at start.
         /// </summary>
         private void BindCmbKind()
         {
