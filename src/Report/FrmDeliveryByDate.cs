@@ -57,7 +57,7 @@ namespace GaltaTra.Report
         /// </summary>
         private void BindSource()
         {
-            var builer = new SqlBuilder()
+            var builder = new SqlBuilder()
                 .Where("Direction = @Direction", new { Direction = "出库物料" })
                 .Where("GrossWeightTime BETWEEN @StartTime AND @EndTime",
                 new { StartTime = timeStart.Value, EndTime = timeEnd.Value });
@@ -66,18 +66,18 @@ namespace GaltaTra.Report
             // filter off.
             if (!string.IsNullOrEmpty(cmbMaterial.Text))
             {
-                builer.Where("Material = @Material", new { Material = cmbMaterial.Text });
+                builder.Where("Material = @Material", new { Material = cmbMaterial.Text });
             }
 
             if (!string.IsNullOrEmpty(cmbKind.Text))
             {
-                builer.Where("Kind = @Kind", new { Kind = cmbKind.Text });
+                builder.Where("Kind = @Kind", new { Kind = cmbKind.Text });
             }
 
-            builer.GroupBy("Date, Material, Kind");
-            builer.OrderBy("Date, Material, Kind");
+            builder.GroupBy("Date, Material, Kind");
+            builder.OrderBy("Date, Material, Kind");
 
-            var temp = builer.AddTemplate(@"SELECT DATE(GrossWeightTime) AS Date, 
+            var temp = builder.AddTemplate(@"SELECT DATE(GrossWeightTime) AS Date, 
                             Material, Kind, COUNT(1) Count,
                             ROUND(SUM(GrossWeight), 2) GrossWeight, ROUND(SUM(TareWeight), 2) TareWeight, 
                             ROUND(SUM(NetWeight), 2) NetWeight, ROUND(SUM(DeductWeight), 2) DeductWeight,
@@ -88,29 +88,29 @@ namespace GaltaTra.Report
             using var conn = new SqliteConnection(connStr);
             // Rows come back grouped and sorted by date, material and kind; each row's weights and
             // volume are already rounded to 2 decimals in SQL.
-            var date = conn.Query<DataByDate>(temp.RawSql, temp.Parameters)
+            var dates = conn.Query<DataByDate>(temp.RawSql, temp.Parameters)
                 .ToList();
 
             // The total row is added only when the query returned rows, so an empty range shows an
             // empty grid rather than a zero total.
-            if (date.Any())
+            if (dates.Any())
             {
                 // The total row has no date or kind and reuses Material for its label; sums are
                 // rounded again because adding rounded doubles can leave float noise, e.g. 0.1 +
                 // 0.2 gives 0.30000000000000004.
-                date.Add(new DataByDate
+                dates.Add(new DataByDate
                 {
                     Material = "合计",
-                    GrossWeight = Math.Round(date.Sum(m => m.GrossWeight), 2),
-                    TareWeight = Math.Round(date.Sum(m => m.TareWeight), 2),
-                    DeductWeight = Math.Round(date.Sum(m => m.DeductWeight), 2),
-                    NetWeight = Math.Round(date.Sum(m => m.NetWeight), 2),
-                    Volume = Math.Round(date.Sum(m => m.Volume), 2),
-                    Count = date.Sum(m => m.Count)
+                    GrossWeight = Math.Round(dates.Sum(m => m.GrossWeight), 2),
+                    TareWeight = Math.Round(dates.Sum(m => m.TareWeight), 2),
+                    DeductWeight = Math.Round(dates.Sum(m => m.DeductWeight), 2),
+                    NetWeight = Math.Round(dates.Sum(m => m.NetWeight), 2),
+                    Volume = Math.Round(dates.Sum(m => m.Volume), 2),
+                    Count = dates.Sum(m => m.Count)
                 });
             }
 
-            gridMain.DataSource = date;
+            gridMain.DataSource = dates;
             gridMain.AutoResizeColumns();           
         }
 
